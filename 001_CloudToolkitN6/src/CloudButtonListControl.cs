@@ -194,10 +194,9 @@ namespace CloudToolkitN6
                         // and share a border line; with height 20 they land at y 0, 19 and 38.
                         this.Controls[i].Location = new Point(0, tempLastYIndex - i);
 
-                        // Each button is stretched to the panel's width and keeps its own height.
+                        // Each button is stretched to the panel's width. It keeps its own height
+                        // unless UseStandardHeight applies, which sets it before the next slot.
                         this.Controls[i].Size = new Size(this.Width, this.Controls[i].Height);
-
-                        tempLastYIndex += this.Controls[i].Height;
 
                         if (useStandardHeight)
                         {
@@ -206,6 +205,8 @@ namespace CloudToolkitN6
                                 Controls[i].Height = this.standardHeight;
                             }
                         }
+
+                        tempLastYIndex += this.Controls[i].Height;
 
                         // Updated only for matching controls; with no buttons the values from the
                         // previous call remain, 0 at first.

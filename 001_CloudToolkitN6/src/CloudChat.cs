@@ -117,8 +117,13 @@ namespace CloudToolkitN6
         }
         #endregion
 
+        /// <summary>
+        /// Shows the up and down arrows from imageList1 (ArrowUp.png at 2, ArrowDown.png at 0).
+        /// </summary>
         private void loadArrowBitmaps()
         {
+            pictureBoxUp.Image = imageList1.Images[2];
+            pictureBoxDown.Image = imageList1.Images[0];
         }
 
         /// <summary>
@@ -134,6 +139,7 @@ namespace CloudToolkitN6
 
             graphicArea = new Bitmap(this.Width, 20000);
             graphics = Graphics.FromImage(graphicArea);
+            loadArrowBitmaps();
         }
 
         /// <summary>
@@ -174,14 +180,22 @@ namespace CloudToolkitN6
             mouseHoldingPoint = e.Location;
         }
 
+        /// <summary>
+        /// The down arrow: moves the content up by 10 pixels, towards the newest lines.
+        /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
             roll = roll + 10;
+            this.Invalidate();
         }
 
+        /// <summary>
+        /// The up arrow: moves the content down by 10 pixels, bringing older lines back into view.
+        /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
             roll = roll - 10;
+            this.Invalidate();
         }
 
         /// <summary>
@@ -242,6 +256,7 @@ namespace CloudToolkitN6
             this.pictureBoxUp.Size = new System.Drawing.Size(14, 10);
             this.pictureBoxUp.TabIndex = 0;
             this.pictureBoxUp.TabStop = false;
+            this.pictureBoxUp.Click += new System.EventHandler(this.button2_Click);
             // 
             // imageList1
             // 
@@ -259,6 +274,7 @@ namespace CloudToolkitN6
             this.pictureBoxDown.Size = new System.Drawing.Size(14, 10);
             this.pictureBoxDown.TabIndex = 1;
             this.pictureBoxDown.TabStop = false;
+            this.pictureBoxDown.Click += new System.EventHandler(this.button1_Click);
             // 
             // CloudChat
             // 

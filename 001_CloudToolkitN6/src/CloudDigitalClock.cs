@@ -217,9 +217,12 @@ namespace CloudToolkitN6
             return displayMe;
         }
 
+        /// <summary>
+        /// Turns counting off; getTimerTime keeps returning the count reached.
+        /// </summary>
         public void stopTimer()
         {
-
+            useTimer = false;
         }
         #endregion
 

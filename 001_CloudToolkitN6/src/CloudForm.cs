@@ -918,6 +918,7 @@ namespace CloudToolkitN6
             {
                 MessageBox.Show(theFile.Name + " is not a acceptable theme file. Theme file extension is .thm", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 themeFile = "";
+                return;
             }
 
             // A theme file has 17 lines in fixed order. First come nine colours as R,G,B: border,

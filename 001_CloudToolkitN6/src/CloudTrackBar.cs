@@ -666,9 +666,9 @@ namespace CloudToolkitN6
         public void increaseValue(int increase)     
         {
  
-            // Both comparisons are strict, so a step that would land exactly on minimumValue or
-            // maximumValue is refused. With max 1000, value 999 plus 1 is rejected.
-            if (!(value + increase <= minimumValue || value + increase >= maximumValue))
+            // A step may land on minimumValue or maximumValue but not beyond them. With max 1000,
+            // value 999 plus 1 gives 1000 and 1000 plus 1 is refused.
+            if (!(value + increase < minimumValue || value + increase > maximumValue))
             {
                 value += increase;
                 OnValueChanged(new EventArgs());

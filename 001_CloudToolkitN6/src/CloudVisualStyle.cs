@@ -67,7 +67,7 @@ namespace CloudToolkitN6
             {
 
                 MessageBox.Show(CloudToolkitControls[i].ProductName.ToString());
-                switch (CloudToolkitControls[i].ProductName.ToString())
+                switch (CloudToolkitControls[i].GetType().Name)
                 {
                     case "CloudGroup":
                         CloudGroup grp = CloudToolkitControls[i] as CloudGroup;

@@ -97,9 +97,7 @@ namespace CloudToolkitN6
         /// <param name="index">Index of the existing item.</param>
         public void addIcon(Bitmap iconBitmap, int index)
         {
-            // This inserts rather than replaces, so every icon at or after index moves one place
-            // down against Items.
-            icons.Insert(index, iconBitmap);
+            icons[index] = iconBitmap;
             Invalidate();
         }
         /// <summary>
