@@ -9,8 +9,6 @@ namespace CloudToolkitN6.Properties
     {
         private static global::System.Resources.ResourceManager resourceMan;
 
-        private static global::System.Globalization.CultureInfo resourceCulture;
-
         internal Resources()
         {
         }
@@ -36,7 +34,7 @@ namespace CloudToolkitN6.Properties
         {
             get
             {
-                object obj = ResourceManager.GetObject("exit1", resourceCulture);
+                object obj = ResourceManager.GetObject("exit1");
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -45,7 +43,7 @@ namespace CloudToolkitN6.Properties
         {
             get
             {
-                object obj = ResourceManager.GetObject("newrecurevent", resourceCulture);
+                object obj = ResourceManager.GetObject("newrecurevent");
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -54,7 +52,7 @@ namespace CloudToolkitN6.Properties
         {
             get
             {
-                object obj = ResourceManager.GetObject("restart1", resourceCulture);
+                object obj = ResourceManager.GetObject("restart1");
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -63,7 +61,7 @@ namespace CloudToolkitN6.Properties
         {
             get
             {
-                object obj = ResourceManager.GetObject("window_nofullscreen", resourceCulture);
+                object obj = ResourceManager.GetObject("window_nofullscreen");
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
