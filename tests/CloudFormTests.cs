@@ -227,8 +227,9 @@ namespace Tests
                 button.ButtonClicked += (s, e) => clicks++;
                 Assert.Equal(Color.Black.ToArgb(), Ui.Snap(button).GetPixel(16, 0).ToArgb());
 
+                // The fades take 31 timer ticks, which run late on a loaded machine: wait for them.
                 Ui.Raise(button, "OnMouseEnter", EventArgs.Empty);
-                Ui.Pump(600);
+                Assert.True(Ui.Until(() => Ui.Snap(button).GetPixel(16, 0).R > 150));
                 Color border = Ui.Snap(button).GetPixel(16, 0);
                 Assert.True(border.R > 150 && border.G < 40, border.ToString());
 
@@ -240,8 +241,7 @@ namespace Tests
                 Assert.Equal(Color.Black.ToArgb(), Ui.Snap(button).GetPixel(16, 16).ToArgb());
 
                 Ui.Raise(button, "OnMouseLeave", EventArgs.Empty);
-                Ui.Pump(600);
-                Assert.True(Ui.Snap(button).GetPixel(16, 0).R < 30);
+                Assert.True(Ui.Until(() => Ui.Snap(button).GetPixel(16, 0).R < 30));
             }
         }
 
@@ -266,6 +266,8 @@ namespace Tests
                 Ui.Raise(button, "OnMouseUp", Ui.Mouse(5, 5));
                 Assert.Equal(FormWindowState.Normal, form.WindowState);
                 Assert.Equal(CloudCaptionButton.ButtonType.Maximize, button.CaptionButtonType);
+                Assert.Equal(20, form.CornerRadius);
+                Assert.False(form.Region.IsVisible(2, 2));
 
                 button.CaptionButtonType = CloudCaptionButton.ButtonType.Minimize;
                 Ui.Raise(button, "OnMouseUp", Ui.Mouse(5, 5));

@@ -64,6 +64,8 @@ namespace Tests
                 Assert.All(container.groupBoxes, g => Assert.Equal(229, g.Width));
                 Assert.Equal("groupToAdd1", container.groupBoxes[1].HeaderText);
 
+                // Past the groups' Move window, each move sorts the stack again from inside the loop.
+                Ui.Pump(300);
                 container.Controls.Remove(container.groupBoxes[0]);
                 Ui.Pump(100);
                 Assert.Equal(new[] { 5, 160 }, container.groupBoxes.Select(g => g.Top));
@@ -71,6 +73,11 @@ namespace Tests
 
                 container.AnimationEnabled = false;
                 Assert.All(container.groupBoxes, g => Assert.False(g.AnimationEnabled));
+                container.AddGroupBox();
+                Ui.Pump(300);
+                Ui.Raise(container.groupBoxes[0].header1, "OnMouseUp", Ui.Mouse(10, 10));
+                Ui.Pump(300);
+                Assert.Equal(new[] { 5, 37, 142 }, container.groupBoxes.Select(g => g.Top));
             }
         }
 

@@ -189,7 +189,8 @@ namespace CloudToolkitN6 {
                 try {
                     if(cloudForm.WindowState != System.Windows.Forms.FormWindowState.Maximized) {
                         cloudForm.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-                        cloudForm.CornerRadius = 1;
+                        // Squares the corners without touching backupRadius, as CloudForm's own button does.
+                        cloudForm.radius = 1;
                         this.redrawParentWindow();
                     }
                     else {

@@ -137,7 +137,7 @@ namespace CloudToolkitN6
         private float backgroundImageOpacity = 0.5f;
         private float formIconOpacity = 0.5f;
         private int headerHeight = 70;
-        private int radius = 20;
+        internal int radius = 20;
         private int backupRadius = 20;
         private int headerOpacity = 255;
         

@@ -142,16 +142,18 @@ namespace CloudToolkitN6
 		/// <summary>
 		/// Stacks boxes top to bottom in list order, starting at locationY with groupBoxPadding
 		/// between them. Two boxes 150 high land at y 5 and 160, leaving nextLocation at 315.
+		/// Moving a box can call SortItems again from inside the loop, so the running y is local.
 		/// </summary>
 		public void SortItems()
 		{
-			nextLocation = locationY;
+			int y = locationY;
 			
 			for (int i = 0; i < groupBoxes.Count; i++)
 			{
-				groupBoxes[i].Location = new Point(locationX,nextLocation);
-				nextLocation += groupBoxes[i].Height + groupBoxPadding;
+				groupBoxes[i].Location = new Point(locationX,y);
+				y += groupBoxes[i].Height + groupBoxPadding;
 			}
+			nextLocation = y;
 		}
 		private void CloudGroupBoxContainer_ControlAdded(object sender, ControlEventArgs e)
 		{
