@@ -55,6 +55,8 @@ namespace Tests
                 Func<int, bool> filled = x => { Color c = Ui.Snap(bar).GetPixel(x, 18); return c.G > 200 && c.R < 160; };
                 Assert.True(filled(130));
                 Assert.False(filled(150));
+                Color upperHalf = Ui.Snap(bar).GetPixel(60, 5);
+                Assert.True(upperHalf.R > 190, upperHalf.ToString());
                 Assert.Equal(Color.FromArgb(169, 169, 169), Ui.Snap(bar).GetPixel(140, 0));
 
                 bar.Value = 25;
@@ -114,6 +116,32 @@ namespace Tests
         }
 
         [Fact]
+        public void CloudTrackBar_NewBoundsAndFigureSizePlaceTheHandleAgain_AndANormalColourShowsAtOnce()
+        {
+            CloudTrackBar track = new CloudTrackBar { Value = 500 };
+            using (Form form = Ui.Show(track))
+            {
+                Func<int, bool> handleAt = x => Ui.Snap(track).GetPixel(x, 33).ToArgb() != Color.Black.ToArgb();
+                track.MaximumValue = 750;
+                Assert.True(handleAt(237));
+                Assert.False(handleAt(189));
+                track.MinimumValue = 250;
+                Assert.True(handleAt(189));
+                Assert.False(handleAt(237));
+                track.MinimumValue = 0;
+                track.MaximumValue = 1000;
+
+                track.Gradient2_Normal = Color.Red;
+                Color plus = Ui.Snap(track.Controls.OfType<PlusMark>().Single()).GetPixel(12, 20);
+                Assert.True(plus.R > 200 && plus.G < 120, plus.ToString());
+
+                track.FigureSize = 4;
+                Assert.True(handleAt(190));
+                Assert.False(handleAt(172));
+            }
+        }
+
+        [Fact]
         public void CloudTrackBar_IgnoresAValueOutOfRange_AndNewBoundsPullTheValueIn()
         {
             CloudTrackBar track = new CloudTrackBar();
@@ -151,6 +179,9 @@ namespace Tests
                 Assert.NotEqual(Color.FromArgb(44, 138, 217), shot.GetPixel(300, 10));
                 Color resting = shot.GetPixel(600, 9);
 
+                // A leave while resting keeps the resting level, so the next hover still fades in.
+                Ui.Raise(slider, "OnMouseLeave", EventArgs.Empty);
+                Ui.Pump(200);
                 Ui.Raise(slider, "OnMouseEnter", EventArgs.Empty);
                 Ui.Pump(800);
                 Color hovered = Ui.Snap(slider).GetPixel(600, 9);

@@ -24,11 +24,15 @@ namespace Tests
                 Assert.True(Ui.Until(() => clock.Value_Second != 7, 2500));
                 DateTime now = DateTime.Now;
                 Assert.Contains(Normal(clock.Value_Second), new[] { Normal(now.Second * 6 - 90), Normal(now.AddSeconds(-1).Second * 6 - 90) });
-                Assert.Equal(Normal(now.Minute * 6 - 90), Normal(clock.Value_Minute), 0);
+                Assert.InRange(Normal(clock.Value_Minute) - Normal(now.Minute * 6 + now.Second / 10f - 90), -0.2f, 0.2f);
                 Assert.Equal(Normal(now.Hour % 12 * 30 + now.Minute / 2f - 90), Normal(clock.Value_Hour), 1);
 
                 float second = clock.Value_Second;
                 Assert.True(Ui.Until(() => clock.Value_Second != second, 2500));
+
+                clock.SlashWidth = 6;
+                clock.Size = new Size(240, 240);
+                Assert.Equal(6, clock.SlashWidth);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.Design;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -40,6 +41,35 @@ namespace Tests
                 Ui.Pump(50);
                 Color lowered = Ui.Snap(form).GetPixel(400, 90);
                 Assert.True(lowered.B > 150, lowered.ToString());
+            }
+        }
+
+        [Fact]
+        public void CloudForm_SmartTagItemsNameItsMembers_NoImageOrZeroRadiusStillPaint_AndIconOpacityOneIsOpaque()
+        {
+            using (CloudForm form = ShowCloudForm())
+            {
+                foreach (DesignerActionItem item in new CloudForm.CloudFormActionList(form).GetSortedActionItems())
+                {
+                    if (item is DesignerActionPropertyItem)
+                    {
+                        Assert.NotNull(typeof(CloudForm.CloudFormActionList).GetProperty(((DesignerActionPropertyItem)item).MemberName));
+                    }
+                }
+
+                form.BackgroundImageLayout = ImageLayout.Center;
+                Ui.Snap(form);
+
+                form.CornerRadius = 0;
+                form.Size = new Size(500, 300);
+                Assert.True(form.Region.IsVisible(495, 150));
+                Assert.False(form.Region.IsVisible(600, 150));
+
+                form.FormIcon = Ui.Flat(20, 20, Color.Red);
+                form.UseOriginalIcon = false;
+                form.DrawIcon = true;
+                form.FormIconOpacity = 1.0f;
+                Assert.Equal(Color.Red.ToArgb(), Ui.Snap(form).GetPixel(15, 15).ToArgb());
             }
         }
 
@@ -162,8 +192,13 @@ namespace Tests
                 ToolStripButton item = new ToolStripButton("Item");
                 strip.Items.Add(item);
                 MenuStrip menu = new MenuStrip { Name = "MenuStrip" };
+                ToolStripMenuItem file = new ToolStripMenuItem("File");
+                menu.Items.Add(file);
+                ToolStrip designerNamed = new ToolStrip { Name = "toolStrip1" };
                 form.Controls.Add(strip);
                 form.Controls.Add(menu);
+                form.Controls.Add(designerNamed);
+                form.Controls.Add(new Label { Name = "ToolStrip" });
                 Ui.Pump(50);
                 Assert.Equal("CloudToolstripRenderer", strip.Renderer.GetType().Name);
                 Assert.Equal("CloudToolstripRenderer", menu.Renderer.GetType().Name);
@@ -174,12 +209,17 @@ namespace Tests
                 Bitmap selected = Ui.Snap(strip);
                 Color gold = selected.GetPixel(item.Bounds.X + item.Width / 2, item.Bounds.Y + 4);
                 Assert.True(gold.R > 240 && gold.G > 200 && gold.B < 220, gold.ToString());
+                file.Select();
+                Color upperBand = Ui.Snap(menu).GetPixel(file.Bounds.Right - 6, file.Bounds.Y + 3);
+                Assert.True(upperBand.R > 240 && upperBand.B > 170, upperBand.ToString());
 
                 form.UseCloudToolstripRenderer = false;
                 Assert.Equal(ToolStripRenderMode.System, strip.RenderMode);
                 Assert.Equal(ToolStripRenderMode.System, menu.RenderMode);
+                Assert.Equal(ToolStripRenderMode.System, designerNamed.RenderMode);
                 form.UseCloudToolstripRenderer = true;
                 Assert.Equal("CloudToolstripRenderer", strip.Renderer.GetType().Name);
+                Assert.Equal("CloudToolstripRenderer", designerNamed.Renderer.GetType().Name);
             }
         }
 
@@ -242,6 +282,20 @@ namespace Tests
 
                 Ui.Raise(button, "OnMouseLeave", EventArgs.Empty);
                 Assert.True(Ui.Until(() => Ui.Snap(button).GetPixel(16, 0).R < 30));
+
+                // A press dragged off the button, or a right button, is no click.
+                Ui.Raise(button, "OnMouseDown", Ui.Mouse(16, 16));
+                Ui.Raise(button, "OnMouseUp", Ui.Mouse(60, 16));
+                Ui.Raise(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 16, 16, 0));
+                Assert.Equal(1, clicks);
+
+                // Coming back before the fade-out ends fades the border in again.
+                Ui.Raise(button, "OnMouseEnter", EventArgs.Empty);
+                Ui.Raise(button, "OnMouseLeave", EventArgs.Empty);
+                Ui.Raise(button, "OnMouseEnter", EventArgs.Empty);
+                Assert.True(Ui.Until(() => Ui.Snap(button).GetPixel(16, 0).R > 150));
+                Ui.Pump(600);
+                Assert.True(Ui.Snap(button).GetPixel(16, 0).R > 150);
             }
         }
 
@@ -291,6 +345,10 @@ namespace Tests
 
                 button.CaptionButtonType = CloudCaptionButton.ButtonType.Close;
                 Assert.NotEqual(pressed, Ui.Snap(button).GetPixel(12, 11));
+                Ui.Raise(button, "OnMouseUp", Ui.Mouse(40, 5));
+                Ui.Raise(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Ui.Pump(50);
+                Assert.False(form.IsDisposed);
                 Ui.Raise(button, "OnMouseUp", Ui.Mouse(5, 5));
                 Ui.Pump(50);
                 Assert.True(form.IsDisposed);

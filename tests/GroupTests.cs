@@ -51,14 +51,17 @@ namespace Tests
             CloudGroupBoxContainer container = new CloudGroupBoxContainer();
             using (Form form = Ui.Show(container))
             {
+                container.Controls.Add(new CloudGroupBoxContainer { Height = 20 });
                 int added = 0;
-                container.GroupAdded += (s, e) => added++;
+                string[] namesSeen = null;
+                container.GroupAdded += (s, e) => { added++; namesSeen = container.GroupBoxName; };
                 container.AddGroupBox();
                 container.AddGroupBox();
                 CloudGroup own = new CloudGroup { Height = 100 };
                 container.AddGroupBox(own);
 
                 Assert.Equal(new[] { "groupToAdd0", "groupToAdd1" }, container.GroupBoxName);
+                Assert.Equal(new[] { "groupToAdd0", "groupToAdd1" }, namesSeen);
                 Assert.Equal(2, added);
                 Assert.Equal(new[] { 5, 160, 315 }, container.groupBoxes.Select(g => g.Top));
                 Assert.All(container.groupBoxes, g => Assert.Equal(229, g.Width));
@@ -109,6 +112,14 @@ namespace Tests
                 Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(4, 25).ToArgb());
                 Assert.Equal(Color.Yellow.ToArgb(), image.GetPixel(150, 3).ToArgb());
                 Assert.Equal(Color.Magenta.ToArgb(), image.GetPixel(247, 25).ToArgb());
+
+                // A new size moves the icon and stretches the gradients with it.
+                header.ImageHeader = false;
+                header.IconAlign = CloudHeader.IconAlignement.Right;
+                header.Size = new Size(300, 40);
+                Bitmap resized = Ui.Snap(header);
+                Assert.Equal(Color.Lime.ToArgb(), resized.GetPixel(300 - 20 - 8, 20).ToArgb());
+                Assert.True(Ui.Near(Color.FromArgb(205, 225, 250), resized.GetPixel(150, 21), 4), resized.GetPixel(150, 21).ToString());
             }
         }
 
@@ -142,7 +153,7 @@ namespace Tests
                 using (MessageBoxAnswerer answerer = new MessageBoxAnswerer(DialogResult.OK))
                 {
                     style.SetControlSettings();
-                    Assert.Single(answerer.Captions);
+                    Assert.Empty(answerer.Captions);
                 }
                 Assert.Equal(Color.Gold, group.PanelColor);
                 Assert.Equal(Color.White, group.BorderColor);

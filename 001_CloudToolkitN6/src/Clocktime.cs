@@ -40,9 +40,11 @@ namespace CloudToolkitN6
         /// <returns></returns>
         public string getCurrentClocktime(bool shortTime)
         {
-            this.seconds = DateTime.Now.Second;
-            this.minutes = DateTime.Now.Minute;
-            this.hours = DateTime.Now.Hour;
+            // Read once, so the parts come from one instant.
+            DateTime now = DateTime.Now;
+            this.seconds = now.Second;
+            this.minutes = now.Minute;
+            this.hours = now.Hour;
 
             string sec = "";
             string min = "";

@@ -90,6 +90,11 @@ namespace CloudToolkitN6
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                this.buttonDesignBrush.Dispose();
+                this.buttonDesignBrushMouseOn.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -176,6 +176,10 @@ namespace CloudToolkitN6 {
         private void CloudCaptionButton_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
             this.buttonState = ButtonState.Normal;
             this.Invalidate();
+            // Only a left button released over the button acts; a press dragged off it is cancelled.
+            if(e.Button != System.Windows.Forms.MouseButtons.Left || !this.ClientRectangle.Contains(e.Location)) {
+                return;
+            }
             CloudForm cloudForm = (object)this.Parent as CloudForm;
             System.Windows.Forms.Form form;
             if(buttonType == ButtonType.Close) {

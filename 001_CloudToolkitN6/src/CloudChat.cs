@@ -73,6 +73,11 @@ namespace CloudToolkitN6
         /// </summary>
         private void implementDrawingTools()
         {
+            if (borderPen != null)
+            {
+                backgroundBrush.Dispose();
+                borderPen.Dispose();
+            }
             backgroundBrush = new SolidBrush(this.BackColor);
             borderPen = new Pen(borderColor);
             borderPen.Width = borderWidth;
@@ -104,6 +109,7 @@ namespace CloudToolkitN6
             Color.Black,Color.FromArgb(0, 0, 0, 0));
 
             e.Graphics.FillRectangle(topRect, new Rectangle(0,0,e.ClipRectangle.Width,50));
+            topRect.Dispose();
         }
 
         private void fillBackground(PaintEventArgs e)
@@ -222,6 +228,12 @@ namespace CloudToolkitN6
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            // The 20000-pixel bitmap and its Graphics exist once Load has run.
+            if (disposing && graphics != null)
+            {
+                graphics.Dispose();
+                graphicArea.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -113,13 +113,11 @@ namespace CloudToolkitN6
 			setStandardNeedleLengths();
 			generatePensAndBrushes();
 			GaugeControl_Resize(this,null);
-			// GaugeControl_Resize calls calculateNeedlePoints before it sets center, so this
-			// second call is what places the needles around the new center.
 			calculateNeedlePoints();
 			
 			
-			// generatePensAndBrushes replaces slashPen on every call, so this width has to be set
-			// after that call.
+			// generatePensAndBrushes keeps the width of the slashPen it replaces, so from here on
+			// this width, or the one SlashWidth sets, stays.
 			slashPen.Width = 2;
 			// Replaces the fontSize-based font that generatePensAndBrushes just built, until the
 			// next regeneration.
@@ -378,10 +376,9 @@ namespace CloudToolkitN6
 				float tempY2 = 0;
 				if (i != 0)
 				{
-					// 360 / numberOfSlashes is integer division done before the float conversion,
-					// so spacing is in whole degrees: 12 slashes are 30 apart, and tick 0 sits at
-					// 3 o'clock.
-					float pointToDraw = (float)(360 / numberOfSlashes * i * Math.PI )/ 180;
+					// Slashes are spread evenly over 360 degrees: 12 slashes are 30 apart, 7 about
+					// 51.4, and tick 0 sits at 3 o'clock.
+					float pointToDraw = (float)(360.0 / numberOfSlashes * i * Math.PI )/ 180;
 					tempX = (float)(center.X + radius * Math.Cos(pointToDraw));
 					tempY = (float)(center.Y + radius * Math.Sin(pointToDraw));
 					
@@ -417,7 +414,7 @@ namespace CloudToolkitN6
 				if (value > 12){value -= 12;}
 				if (i != 0)
 				{
-					float pointToDraw = (float)(360 / numberOfSlashes * i * Math.PI )/ 180;
+					float pointToDraw = (float)(360.0 / numberOfSlashes * i * Math.PI )/ 180;
 					// numberWidth moves labels inward from the tick radius. With radius 105 and
 					// padding 20, label centers sit 85 from center.
 					tempX = (float)(center.X + (float)(radius   - numberWidth )* Math.Cos(pointToDraw));
@@ -644,11 +641,12 @@ namespace CloudToolkitN6
 		/// </summary>
 		void GaugeControl_Resize(object sender, EventArgs e)
 		{
-			calculateNeedlePoints();
-			
 			shadeStartPoint = this.Width/6.25f;
 			
 			center = new Point(this.Width/2, this.Height/2);
+			
+			// The needle tips are placed around the new center.
+			calculateNeedlePoints();
 			
 			radius = this.Width/2-distanceFromBorder*2;
 			
@@ -671,7 +669,9 @@ namespace CloudToolkitN6
 		/// </summary>
 		void generatePensAndBrushes()
 		{
-			slashPen = new Pen(Color.FromArgb(controlOpacity,slashColor));
+			// The tools built before are released once their replacements exist.
+			IDisposable[] oldTools = { slashPen, backBrush, backBrushUpper, fontBrush, shadeBrush, needleBrush, needlePen_Minute, needlePen_Second, needlePen_Hour, fontToUse };
+			slashPen = new Pen(Color.FromArgb(controlOpacity,slashColor), slashPen != null ? slashPen.Width : 1f);
           
 			backBrush = new SolidBrush(Color.FromArgb(controlOpacity,backColor));
 			backBrushUpper = new SolidBrush(Color.FromArgb(controlOpacity,backColorUpper));     
@@ -694,6 +694,13 @@ namespace CloudToolkitN6
 			needlePen_Hour.Width = needleWidth_Hour;
 			
 			fontToUse = new Font("Arial", fontSize, FontStyle.Bold, GraphicsUnit.Pixel);
+			foreach (IDisposable tool in oldTools)
+			{
+				if (tool != null)
+				{
+					tool.Dispose();
+				}
+			}
 		}
 		#endregion
 		
@@ -739,7 +746,7 @@ namespace CloudToolkitN6
 		private void timer1_Tick_1(object sender, EventArgs e)
 		{
 			needleValue_Second = ((DateTime.Now.Second * 6) )	;
-			needleValue_Minute = ((DateTime.Now.Minute * 6) + DateTime.Now.Second / 60)	;
+			needleValue_Minute = ((DateTime.Now.Minute * 6) + DateTime.Now.Second / 10f)	;
 			float thehour = ( float)(DateTime.Now.Hour - 12);
 			needleValue_Hour = (float)30 * (float)thehour + (float)DateTime.Now.Minute/2	;
 			

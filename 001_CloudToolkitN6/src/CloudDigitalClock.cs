@@ -154,12 +154,12 @@ namespace CloudToolkitN6
 
         #region control methods
         /// <summary>
-        /// Resets the elapsed count to zero and turns counting on. After that, each timer tick adds
-        /// one second.
+        /// Sets the elapsed count to startTime seconds and turns counting on. After that, each
+        /// timer tick adds one second.
         /// </summary>
         public void startTimer(int startTime)
         {
-            time = 0;
+            time = startTime;
             useTimer = true;
         }
 

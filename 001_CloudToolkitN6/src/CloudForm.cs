@@ -347,9 +347,9 @@ namespace CloudToolkitN6
                 items.Add(new DesignerActionHeaderItem("Text"));
                 items.Add(new DesignerActionHeaderItem("Information"));
 
-                items.Add(new DesignerActionPropertyItem("Gradient1", "Gradient1",
+                items.Add(new DesignerActionPropertyItem("BackGradientColor1", "Gradient1",
                     "Colors", "Set the first color of gradient"));
-                items.Add(new DesignerActionPropertyItem("Gradient2", "Gradient2",
+                items.Add(new DesignerActionPropertyItem("BackGradientColor2", "Gradient2",
                    "Colors", "Set the second color of gradient"));
 
 
@@ -852,11 +852,11 @@ namespace CloudToolkitN6
         {
 
 
-            // Strips are matched by their Name property, not by type: only controls named exactly
-            // ToolStrip, MenuStrip or StatusStrip are changed.
+            // Strips are matched by the exact name of their type, as CloudForm06_ControlAdded
+            // does, so the strips that got the renderer when added are the ones switched here.
             for (int i = 0; i < Controls.Count; i++)
             {
-                if (Controls[i].Name == "ToolStrip")
+                if (Controls[i].GetType().Name == "ToolStrip")
                 {
                     ToolStrip stripToUse = Controls[i] as ToolStrip;
                     if (useCloudToolstripRenderer)
@@ -870,7 +870,7 @@ namespace CloudToolkitN6
                     }
                 }
 
-                if (Controls[i].Name == "MenuStrip")
+                if (Controls[i].GetType().Name == "MenuStrip")
                 {
                     MenuStrip stripToUse = Controls[i] as MenuStrip;
                     if (useCloudToolstripRenderer)
@@ -884,7 +884,7 @@ namespace CloudToolkitN6
                     }
                 }
 
-                if (Controls[i].Name == "StatusStrip")
+                if (Controls[i].GetType().Name == "StatusStrip")
                 {
                     StatusStrip stripToUse = Controls[i] as StatusStrip;
                     if (useCloudToolstripRenderer)
@@ -1011,6 +1011,8 @@ namespace CloudToolkitN6
         /// </summary>
         public void generatePensAndBrushes()
         {
+            // The tools built before are released once their replacements exist.
+            IDisposable[] oldTools = { headerGradientBrush, borderPen, headerBrush, primaryFontBrush, secondaryFontBrush_1, secondaryFontBrush_2, backgroundBrush };
             // Both header brushes run vertically from y 0 to headerHeight, with headerOpacity as
             // alpha. headerBrush has the same colour at both ends, which makes it a solid fill.
             headerGradientBrush = new LinearGradientBrush(new Point(0, 0), new Point(0, headerHeight), Color.FromArgb(headerOpacity, headerGradientColor1), Color.FromArgb(headerOpacity, headerGradientColor2));
@@ -1024,6 +1026,13 @@ namespace CloudToolkitN6
             secondaryFontBrush_2 = new SolidBrush(secondaryFontColor_2);
             // The background gradient spans the height at the time it is built.
             backgroundBrush = new LinearGradientBrush(new Point(0, 0), new Point(0, Height), backGradient1, backGradient2);
+            foreach (IDisposable tool in oldTools)
+            {
+                if (tool != null)
+                {
+                    tool.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -1085,28 +1094,41 @@ namespace CloudToolkitN6
 
 
         /// <summary>
-        /// Tile and Zoom draw nothing. Center, None and Stretch need a BackgroundImage and throw
-        /// without one. Tile is the default layout for a Form.
+        /// Tile and Zoom draw nothing, and no layout draws without a BackgroundImage. Tile is the
+        /// default layout for a Form.
         /// </summary>
         private void drawBackgroundImage(Graphics e)
         {
+            if (this.BackgroundImage == null)
+            {
+                return;
+            }
             switch (this.BackgroundImageLayout)
             {
                 case ImageLayout.Center:
                     // Centred in the whole form, then moved down by HeaderHeight: a 100 by 100
                     // image on a 708 by 437 form lands at (304, 238).
                     Point imageLoc = new Point(this.Width / 2 - this.BackgroundImage.Width / 2, this.Height / 2 - this.BackgroundImage.Height / 2 + HeaderHeight);
-                    e.DrawImage(MakeTransparentImage(this.BackgroundImage, this.backgroundImageOpacity), imageLoc);
+                    using (Bitmap image = MakeTransparentImage(this.BackgroundImage, this.backgroundImageOpacity))
+                    {
+                        e.DrawImage(image, imageLoc);
+                    }
                     break;
                 case ImageLayout.None:
                     Point imageLoc1 = new Point(0, this.HeaderHeight);
-                    e.DrawImage(MakeTransparentImage(this.BackgroundImage, this.backgroundImageOpacity), imageLoc1);
+                    using (Bitmap image = MakeTransparentImage(this.BackgroundImage, this.backgroundImageOpacity))
+                    {
+                        e.DrawImage(image, imageLoc1);
+                    }
                     break;
                 case ImageLayout.Stretch:
                     Point imageLoc2 = new Point((int)borderPen.Width, HeaderHeight);
                     // Stretched to fill below the header, inset by the border pen width on both
                     // sides.
-                    e.DrawImage(MakeTransparentImage(this.BackgroundImage, this.backgroundImageOpacity), imageLoc2.X, imageLoc2.Y, this.Width - borderPen.Width * 2, this.Height - HeaderHeight);
+                    using (Bitmap image = MakeTransparentImage(this.BackgroundImage, this.backgroundImageOpacity))
+                    {
+                        e.DrawImage(image, imageLoc2.X, imageLoc2.Y, this.Width - borderPen.Width * 2, this.Height - HeaderHeight);
+                    }
                     break;
                 case ImageLayout.Tile:
                     break;
@@ -1118,7 +1140,10 @@ namespace CloudToolkitN6
         {
             if (backColorStyle == BackColorStyle.Solid)
             {
-                e.FillPath(new SolidBrush(this.BackColor), borderPath);
+                using (Brush backColorBrush = new SolidBrush(this.BackColor))
+                {
+                    e.FillPath(backColorBrush, borderPath);
+                }
             }
             else if (backColorStyle == BackColorStyle.LinearGradient)
             {
@@ -1144,6 +1169,7 @@ namespace CloudToolkitN6
             e.DrawLine(innerBorderPen, new Point(Width - (int)innerBorderPen.Width, headerHeight), new Point(Width - (int)innerBorderPen.Width, this.Height - 3));
 
             e.DrawLine(innerBorderPen, new Point(1, Height - (int)innerBorderPen.Width), new Point(Width, Height - (int)innerBorderPen.Width));
+            innerBorderPen.Dispose();
         }
 
         /// <summary>
@@ -1168,12 +1194,15 @@ namespace CloudToolkitN6
         }
         /// <summary>
         /// radius is the width and height of each corner's ellipse, so 20 gives corners with a
-        /// 10-pixel radius. Right and bottom come from rectangle.Width and Height rather than Right
-        /// and Bottom, so the rectangle must start at 0,0, as both callers do. Each corner is inset
-        /// one pixel: with Width 708 and radius 20 the top-right arc starts at x = 687.
+        /// 10-pixel radius. AddArc needs a size above 0, so a radius below 1 is drawn as 1, the
+        /// squared corners of a maximised form. Right and bottom come from rectangle.Width and
+        /// Height rather than Right and Bottom, so the rectangle must start at 0,0, as both
+        /// callers do. Each corner is inset one pixel: with Width 708 and radius 20 the top-right
+        /// arc starts at x = 687.
         /// </summary>
         private void createPath(GraphicsPath path, Rectangle rectangle, int radius)
         {
+            radius = Math.Max(radius, 1);
             int radius_TopLeft = radius;
             int radius_TopRight = radius;
             int radius_BottomRight = radius;
@@ -1200,7 +1229,10 @@ namespace CloudToolkitN6
             {
                 headerIconWidth = icon.Width;
                 // Always drawn at (10, 10), whatever the header offsets are.
-                e.DrawImage(CloudForm.MakeTransparentImage(icon, formIconOpacity), new Point(10, 10));
+                using (Bitmap image = CloudForm.MakeTransparentImage(icon, formIconOpacity))
+                {
+                    e.DrawImage(image, new Point(10, 10));
+                }
             }
         }
 
@@ -1227,6 +1259,8 @@ namespace CloudToolkitN6
 
             Brush headerRightGradientBrush = new LinearGradientBrush(new Point(Width / 2 - 1, headerHeight), new Point(Width - (innerBorderWidth + 1), headerHeight), Color.FromArgb(0, 0, 0, 0), Color.FromArgb(headerOpacity, headerGradientColor));
             e.FillRectangle(headerRightGradientBrush, Width / 2, headerHeight, ((Width - (innerBorderWidth + 1)) / 2), 2);
+            headerLeftGradientBrush.Dispose();
+            headerRightGradientBrush.Dispose();
 
             // headerGradientBrush is disposed after every paint; fillHeader builds a new one
             // before it is used again.
@@ -1250,6 +1284,7 @@ namespace CloudToolkitN6
                 generatePensAndBrushes();
                 e.FillRegion(headerGradientBrush, innerBorder);
             }
+            innerBorder.Dispose();
         }
         private void drawHeaderTexts(Graphics e)
         {
@@ -1449,7 +1484,7 @@ namespace CloudToolkitN6
         /// Transforms image so it have a alpha channel (transparent)
         /// </summary>
         /// <param name="image">Image to transform</param>
-        /// <param name="alpha">Transparency of the image, between 0.0 and 1.0</param>
+        /// <param name="alpha">Opacity of the image, between 0.0 and 1.0</param>
         /// <returns></returns>
         private static Bitmap MakeTransparentImage(Image image, float alpha)
         {
@@ -1461,10 +1496,9 @@ namespace CloudToolkitN6
             System.Drawing.Imaging.ColorMatrix cm = new System.Drawing.Imaging.ColorMatrix();
 
             // A new ColorMatrix is the identity, so setting only the alpha scale keeps colours and
-            // multiplies each pixel's alpha by 1 - alpha. The argument is therefore a
-            // transparency: 0.0 leaves the image unchanged, 0.25 keeps 75% of the alpha and 1.0
-            // hides it.
-            cm.Matrix33 = 1.0f - alpha;
+            // multiplies each pixel's alpha by alpha, the opacity: 1.0 leaves the image unchanged,
+            // 0.75 keeps 75% of the alpha and 0.0 hides it.
+            cm.Matrix33 = alpha;
 
             Bitmap transparentBitmap = new Bitmap(image.Width, image.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 

@@ -10,6 +10,11 @@ namespace CloudToolkitN6
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                borderPath.Dispose();
+                borderPen.Dispose();
+            }
             base.Dispose(disposing);
         }
 

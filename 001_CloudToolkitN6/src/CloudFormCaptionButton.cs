@@ -19,8 +19,8 @@ namespace CloudToolkitN6
         Pen borderPen;
         float opacityValue = 0F;
         /// <summary>
-        /// isMouseOn selects fade-in and isMouseNormal selects fade-out. The timer clears both when
-        /// step reaches animationSteps.
+        /// isMouseOn selects fade-in and isMouseNormal selects fade-out; entering and leaving each
+        /// clear the other. The timer clears both when step reaches animationSteps.
         /// </summary>
         bool isMouseOn = false;
         bool isMouseNormal = false;
@@ -54,7 +54,7 @@ namespace CloudToolkitN6
             get {return borderColor;}
             // Setting a color also resets alpha to 0, hiding the border until the next hover
             // animation.
-            set { borderColor = value; borderPen = new Pen(Color.FromArgb(0, borderColor)); Invalidate(); }
+            set { borderColor = value; borderPen.Dispose(); borderPen = new Pen(Color.FromArgb(0, borderColor)); Invalidate(); }
         }
         /// <summary>
         /// Gets or sets the background color of the button.
@@ -94,7 +94,10 @@ namespace CloudToolkitN6
         {
             // Fixed alpha 120 keeps the pressed fill translucent over whatever shows through the
             // transparent control.
-            graphics.FillPath(new SolidBrush(Color.FromArgb(120, fillColor)), borderPath);
+            using (Brush fillBrush = new SolidBrush(Color.FromArgb(120, fillColor)))
+            {
+                graphics.FillPath(fillBrush, borderPath);
+            }
         }
         /// <summary>
         /// Applies fadein and fadeout animations by incrimentally changing the Alpha value of the Color for the pen that draws the border of the button.
@@ -109,14 +112,14 @@ namespace CloudToolkitN6
                     // Step 15 gives 8.5 × 15 = 127.5, cast to alpha 127. Step 30 gives exactly
                     // 255.
                     opacityValue = (255F / animationSteps) * step;
+                    borderPen.Dispose();
                     borderPen = new Pen(Color.FromArgb((int)opacityValue, borderColor));
                 }
                 //animation out
                 if (isMouseNormal)
                 {
-                    // If the pointer re-enters before a fade-out finishes, both flags are set and
-                    // this later assignment wins.
                     opacityValue = 255f - ((255F / animationSteps) * step);
+                    borderPen.Dispose();
                     borderPen = new Pen(Color.FromArgb((int)opacityValue, borderColor));
                 }
             }
@@ -143,6 +146,10 @@ namespace CloudToolkitN6
             // Right and bottom arcs are pulled in 2 pixels so the stroke stays inside the client
             // area. The default 41×39 size with radius 5 puts the bottom-right arc at x 34..39, y
             // 32..37.
+            if (borderPath != null)
+            {
+                borderPath.Dispose();
+            }
             borderPath = new GraphicsPath();
 
             int size = radius;
@@ -177,8 +184,10 @@ namespace CloudToolkitN6
         /// </summary>
         private void CloudFormCaptionButton_MouseEnter(object sender, System.EventArgs e)
         {
-            // A hover that interrupts a running fade restarts the ramp from step 0.
+            // A hover that interrupts a running fade restarts the ramp from step 0 and ends the
+            // fade-out.
             step = 0;
+            isMouseNormal = false;
             isMouseOn = true;
             isAnimationOn = true;
             timer1.Start();
@@ -209,6 +218,7 @@ namespace CloudToolkitN6
         private void CloudFormCaptionButton_MouseLeave(object sender, System.EventArgs e)
         {
             step = 0;
+            isMouseOn = false;
             isMouseNormal = true;
             isAnimationOn = true;
             // Leaving drops the pressed fill at once.
@@ -230,9 +240,12 @@ namespace CloudToolkitN6
         {
             isMouseDown = false;
             Invalidate();
-            // Raised on every MouseUp this control receives, with no check of the button or
-            // pointer position.
-            OnButtonClicked(new EventArgs());
+            // Raised only for a left button released over the button; a press dragged off it
+            // and released elsewhere is cancelled.
+            if (e.Button == MouseButtons.Left && ClientRectangle.Contains(e.Location))
+            {
+                OnButtonClicked(new EventArgs());
+            }
         }
         /// <summary>
         /// Raise an event when the mouse button is released over the control. 

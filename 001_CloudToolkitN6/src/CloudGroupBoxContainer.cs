@@ -99,18 +99,19 @@ namespace CloudToolkitN6
 		
 		/// <summary>
 		/// GroupBoxName is rebuilt only here, and only when GroupAdded has a subscriber. Otherwise
-		/// it keeps its last value, which is null at first.
+		/// it keeps its last value, which is null at first. It is rebuilt before the event is
+		/// raised, so a handler sees the box just added.
 		/// </summary>
 		protected virtual void OnGroupAdded(EventArgs e)
 		{
 			if (GroupAdded != null)
 			{
-				GroupAdded(this, e);
 				 groupBoxNames = new string[groupBoxes.Count];
 				 for (int i = 0; i < groupBoxNames.Length; i++)
 				{
 					groupBoxNames[i] = groupBoxes[i].Name;
 				}
+				GroupAdded(this, e);
 			}
 		}
 		
@@ -160,8 +161,9 @@ namespace CloudToolkitN6
 			
 			if (!DesignMode)
 			{
-				// The match is on the text of the type's full name, not on the type itself.
-				if (e.Control.GetType().ToString().Contains("CloudGroup"))
+				// Only CloudGroups are stacked; any other control, a nested container among them,
+				// keeps its own place.
+				if (e.Control is CloudGroup)
 				{
 					e.Control.Parent = this;
 					e.Control.Location = new Point(locationX,nextLocation);
@@ -179,7 +181,7 @@ namespace CloudToolkitN6
 
 		private void CloudGroupBoxContainer_ControlRemoved(object sender, ControlEventArgs e)
 		{
-			if (e.Control.GetType().ToString().Contains("CloudGroup"))
+			if (e.Control is CloudGroup)
 			{
 				groupBoxes.Remove(e.Control as CloudGroup);
 				SortItems();

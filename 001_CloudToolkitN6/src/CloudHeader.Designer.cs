@@ -31,6 +31,7 @@ namespace CloudToolkitN6
             this.MouseEnter += new System.EventHandler(this.Header_MouseEnter);
             this.MouseLeave += new System.EventHandler(this.Header_MouseLeave);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Header_MouseUp);
+            this.SizeChanged += new System.EventHandler(this.Header_SizeChanged);
             this.ResumeLayout(false);
         }
 

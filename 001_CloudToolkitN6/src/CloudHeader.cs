@@ -105,8 +105,10 @@ namespace CloudToolkitN6
           
 
             // Replaces the pen and top brush built just above. This fillBrush spans the full
-            // height rather than the top half, and it stays in use until a colour setter calls
-            // generatePensNBrushes again.
+            // height rather than the top half, and it stays in use until a colour setter or a
+            // resize calls generatePensNBrushes again.
+            borderPen.Dispose();
+            fillBrush.Dispose();
             borderPen = new Pen(borderColor);
             fillBrush = new LinearGradientBrush(new Point(0, 0), new Point(0, this.Height), fillColor1,fillColor2);
         }
@@ -252,6 +254,14 @@ namespace CloudToolkitN6
             // Read before borderPen is replaced so the configured width survives the rebuild.
             // Width 1 is used when no pen exists yet.
             float borderWidth = borderPen != null ? borderPen.Width : 1f;
+            if (borderPen != null)
+            {
+                borderPen.Dispose();
+                fillBrush.Dispose();
+                fillBrush2.Dispose();
+                textBrushNormal.Dispose();
+                textBrushMouseOn.Dispose();
+            }
             borderPen = new Pen(borderColor, borderWidth);
             // Gradients are fixed to Height at the moment of the rebuild and split at Height/2
             // with integer division. For height 27 the top runs from 0 to 13 and the bottom from
@@ -390,10 +400,9 @@ namespace CloudToolkitN6
             get { return icon; }
             set
             {
-                // Only stores the icon and repaints. iconPoint is recomputed by
-                // CalculateIconPoint, IconAlign and IconPadding, so the new icon's size takes
-                // effect after one of those runs.
+                // The icon point is recomputed for the new icon's size.
                 icon = value;
+                CalculateIconPoint();
                 this.Invalidate();
             }
         }
@@ -443,6 +452,16 @@ namespace CloudToolkitN6
         {
             isMouseOn = false;
             this.Invalidate();
+        }
+
+        /// <summary>
+        /// The gradients and the icon point hold the size they were built for, so both follow a
+        /// new size.
+        /// </summary>
+        private void Header_SizeChanged(object sender, EventArgs e)
+        {
+            generatePensNBrushes();
+            CalculateIconPoint();
         }
 
         /// <summary>

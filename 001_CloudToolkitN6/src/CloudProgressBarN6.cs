@@ -144,6 +144,13 @@ namespace CloudToolkitN6
         /// </summary>
         private void createDrawingTools()
         {
+            if (this.borderPen != null)
+            {
+                this.upperBrush.Dispose();
+                this.lowerBrush.Dispose();
+                this.backgroundBrush.Dispose();
+                this.borderPen.Dispose();
+            }
             // Integer halves split the height: with Height 36 the upper gradient spans y 0 to 18
             // and the lower one 18 to 36.
             this.upperBrush = new LinearGradientBrush(new Point(0, 0), new Point(0, this.Height / 2), this.fillColorUpper_1, this.fillColorUpper_2);
@@ -196,6 +203,7 @@ namespace CloudToolkitN6
         {
             Region region = new Region(this.borderPath);
             graphics.FillRegion(this.backgroundBrush, region);
+            region.Dispose();
         }
 
         /// <summary>
@@ -212,14 +220,17 @@ namespace CloudToolkitN6
             region.Exclude(new RectangleF(xValue, 0, this.Width - xValue, Height));
 
             // Both names refer to one Region object, not copies; an Exclude on either changes
-            // both.
+            // both. The upper brush fills the whole share, then the lower brush fills only its
+            // half, from Height / 2 down.
             Region upperRegion = region;
             Region lowerRegion = region;
 
             graphics.FillRegion(this.upperBrush, upperRegion);
+            lowerRegion.Exclude(new Rectangle(0, 0, this.Width, this.Height / 2));
             graphics.FillRegion(this.lowerBrush, lowerRegion);
             // Marks the fill edge with a vertical line in the border colour.
             graphics.DrawLine(this.borderPen, new PointF(xValue, 0), new PointF(xValue, this.Height));
+            region.Dispose();
         }
 
         /// <summary>
@@ -227,6 +238,10 @@ namespace CloudToolkitN6
         /// </summary>
         private void createBorderPath()
         {
+            if (this.borderPath != null)
+            {
+                this.borderPath.Dispose();
+            }
             this.borderPath = new GraphicsPath();
 
             int xTopLeft = this.radius;

@@ -368,6 +368,11 @@ namespace CloudToolkitN6
 
         private void generateBrushes()
         {
+            if (this.backColorPen != null)
+            {
+                this.backColorPen.Dispose();
+                this.backColorBrush.Dispose();
+            }
             this.backColorPen = new Pen(header1.BorderColor);
             this.backColorPen.Width = this.header1.BorderWidth;
             this.backColorBrush = new SolidBrush(panelColor);
@@ -832,6 +837,11 @@ namespace CloudToolkitN6
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                this.backColorPen.Dispose();
+                this.backColorBrush.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -1136,8 +1146,11 @@ namespace CloudToolkitN6
             // Reads parent, which only Update sets. Calling drawBackground before any Update
             // leaves parent null, and this line throws NullReferenceException. The gradient runs
             // diagonally from the top-left corner to the parent's width and height.
-            Brush brush = new LinearGradientBrush(new Point(0, 0), new Point(this.parent.Width, this.parent.Height), fill1, fill2);
-            graphics.FillRegion(brush, new Region(borderPath));
+            using (Brush brush = new LinearGradientBrush(new Point(0, 0), new Point(this.parent.Width, this.parent.Height), fill1, fill2))
+            using (Region region = new Region(borderPath))
+            {
+                graphics.FillRegion(brush, region);
+            }
         }
 
         /// <summary>
@@ -1148,7 +1161,10 @@ namespace CloudToolkitN6
         /// <param name="borderPath">the path-object of the border</param>
         public void drawBorder(Graphics graphics, System.Drawing.Color color, System.Drawing.Drawing2D.GraphicsPath borderPath)
         {
-            graphics.DrawPath(new Pen(color), borderPath);
+            using (Pen pen = new Pen(color))
+            {
+                graphics.DrawPath(pen, borderPath);
+            }
         }
 
         /// <summary>

@@ -175,7 +175,7 @@ namespace CloudToolkitN6
         /// <summary>
         /// Builds a rounded outline from four corner arcs. The arc size equals the radius, so with
         /// radius 8 each corner is a quarter of an 8 px circle. The right and bottom arcs are
-        /// placed from rectangle.Width and rectangle.Height, not Right and Bottom.
+        /// placed from rectangle.Right and rectangle.Bottom.
         /// </summary>
         private void createPath(Rectangle rectangle, int radius)
         {
@@ -190,11 +190,11 @@ namespace CloudToolkitN6
 
 
             menuPath.AddArc(rectangle.X, rectangle.Y, radiusTopLeft, radiusTopLeft, 180.0f, 90.0f);
-            // For a 100x22 item the rectangle is (3,1,94,20). The arcs sit at x 3 and 86 and at y
-            // 1 and 12, so the path spans x 3..94 and y 1..20.
-            menuPath.AddArc(rectangle.Width - radiusTopRight, rectangle.Y, radiusTopRight, radiusTopRight, 270.0f, 90.0f);
-            menuPath.AddArc(rectangle.Width - radiusDownRight, rectangle.Height - radiusDownRight, radiusDownRight, radiusDownRight, 0.0f, 90.0f);
-            menuPath.AddArc(rectangle.X, rectangle.Height - radiusDownLeft, radiusDownLeft, radiusDownLeft, 90.0f, 90.0f);
+            // For a 100x22 item the rectangle is (3,1,94,20). The arcs sit at x 3 and 89 and at y
+            // 1 and 13, so the path spans x 3..97 and y 1..21.
+            menuPath.AddArc(rectangle.Right - radiusTopRight, rectangle.Y, radiusTopRight, radiusTopRight, 270.0f, 90.0f);
+            menuPath.AddArc(rectangle.Right - radiusDownRight, rectangle.Bottom - radiusDownRight, radiusDownRight, radiusDownRight, 0.0f, 90.0f);
+            menuPath.AddArc(rectangle.X, rectangle.Bottom - radiusDownLeft, radiusDownLeft, radiusDownLeft, 90.0f, 90.0f);
             menuPath.CloseFigure();
         }
 
@@ -226,7 +226,12 @@ namespace CloudToolkitN6
                     Rectangle rectangle = new Rectangle(3, 1, e.Item.Width - 6, e.Item.Height - 2);
                     createPath(rectangle, menuRadius);
                     e.Graphics.FillPath(buttonBrush1, menuPath);
-                    e.Graphics.FillPath(buttonBrush2, menuPath);
+                    // The lower band covers only the path below the upper band.
+                    using (Region lowerBand = new Region(menuPath))
+                    {
+                        lowerBand.Exclude(new Rectangle(0, 0, e.Item.Width, firstGradientHeight));
+                        e.Graphics.FillRegion(buttonBrush2, lowerBand);
+                    }
 
                     // The outline colour depends on the owner: DarkGray on a menu strip, and the
                     // darker golden pen on any other strip.
@@ -275,7 +280,11 @@ namespace CloudToolkitN6
                         Rectangle rectangle = new Rectangle(3, 1, e.Item.Width - 6, e.Item.Height - 2);
                         createPath(rectangle, menuRadius);
                         e.Graphics.FillPath(buttonBrush1, menuPath);
-                        e.Graphics.FillPath(buttonBrush2, menuPath);
+                        using (Region lowerBand = new Region(menuPath))
+                        {
+                            lowerBand.Exclude(new Rectangle(0, 0, e.Item.Width, firstGradientHeight));
+                            e.Graphics.FillRegion(buttonBrush2, lowerBand);
+                        }
                     }
                 }
 
@@ -291,6 +300,12 @@ namespace CloudToolkitN6
         /// </summary>
         protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
         {
+            // The brushes of the previous paint are released before any branch replaces them.
+            if (gradientBrush1 != null)
+            {
+                gradientBrush1.Dispose();
+                gradientBrush2.Dispose();
+            }
             if (e.ToolStrip is MenuStrip)
             {
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -394,11 +409,12 @@ namespace CloudToolkitN6
             if (!e.Item.Selected)
             {
                 Font useFont = e.TextFont;
-                // A new font is created on every text render.
+                // A new font is created on every text render and released once the text is drawn.
                 Font textFont2 = new Font("Nina", useFont.Size + 3, FontStyle.Regular, GraphicsUnit.Pixel);
                 ToolStripItemTextRenderEventArgs tsr = new ToolStripItemTextRenderEventArgs(e.Graphics,
                 e.Item, e.Text, e.TextRectangle, Color.White, textFont2, ContentAlignment.MiddleLeft);
                 base.OnRenderItemText(tsr);
+                textFont2.Dispose();
             }
             else
             {
@@ -407,6 +423,7 @@ namespace CloudToolkitN6
                 ToolStripItemTextRenderEventArgs tsr = new ToolStripItemTextRenderEventArgs(e.Graphics,
                 e.Item, e.Text, e.TextRectangle, Color.Black, textFont2, ContentAlignment.MiddleLeft);
                 base.OnRenderItemText(tsr);
+                textFont2.Dispose();
             }
         }
         #endregion

@@ -190,6 +190,10 @@ namespace CloudToolkitN6
                 markSize = value;
 
                 generateGraphicsPaths();
+                // The track's width depends on markSize, so the ratio is recomputed and the handle
+                // placed again from it.
+                calculateValueChange();
+                generateGraphicsPaths();
 
                 // Uses plusMark1.Width, which generateGraphicsPaths has just recomputed from the
                 // new markSize.
@@ -303,10 +307,11 @@ namespace CloudToolkitN6
                this.Width - (2 * (distanceFromMark + distanceFromBorder + (markSize * 4))),
                adjusterHeight);
 
-            // The handle's pixel offset is value / valueChange, measured from zero rather than
-            // from minimumValue. With max 1000 and a 200 px track, valueChange is 5, so value 250
-            // puts the handle 50 px right of the track's left edge.
-            adjusterBarRectangle = new RectangleF(adjusterRectangle.X + value / (float)valueChange,
+            // The handle's pixel offset is (value - minimumValue) / valueChange. With the range 0 to
+            // 1000 and a 200 px track, valueChange is 5, so value 250 puts the handle 50 px right
+            // of the track's left edge.
+            IDisposable[] oldTools = { gradientBrush_minus, gradientBrush_plus, gradientBrush_adjusBar, gradientBrush2_adjusBar, gradientBrush_adjuster, borderPen, textBrush };
+            adjusterBarRectangle = new RectangleF(adjusterRectangle.X + (value - minimumValue) / (float)valueChange,
                                                  this.Height / 2 - adjusterBarHeight / 2,
                                                  adjusterBarWidth,
                                                  adjusterBarHeight);
@@ -354,6 +359,13 @@ namespace CloudToolkitN6
 
             // The text brush is rebuilt here, which is how TextColor reaches drawText.
             textBrush = new SolidBrush(textColor);
+            foreach (IDisposable tool in oldTools)
+            {
+                if (tool != null)
+                {
+                    tool.Dispose();
+                }
+            }
 
             // The cast binds to markSize before the multiply, so the fraction is dropped first:
             // 8.7 gives 8 * 3 = 24.
@@ -380,12 +392,13 @@ namespace CloudToolkitN6
         }
 
         /// <summary>
-        /// Value units per pixel of track width, based on maximumValue alone. With the default 1000
-        /// and a 369 px wide control, the track is 369 - 84 = 285 px, giving about 3.51.
+        /// Value units per pixel of track width, over the range from minimumValue to maximumValue.
+        /// With the default 0 to 1000 and a 369 px wide control, the track is 369 - 84 = 285 px,
+        /// giving about 3.51.
         /// </summary>
         void calculateValueChange()
         {
-            float temp1 = (maximumValue);
+            float temp1 = (maximumValue - minimumValue);
             float temp2 = (adjusterRectangle.Width);
             valueChange = temp1 / temp2;
 
@@ -421,8 +434,8 @@ namespace CloudToolkitN6
             get { return minimumValue; }
             set
             {
-                // The current value is pulled into the new range without raising ValueChanged and
-                // without a repaint.
+                // The current value is pulled into the new range without raising ValueChanged. The
+                // ratio is recomputed before generateGraphicsPaths places the handle from it.
                 minimumValue = value;
 
                 if( this.value < value )
@@ -431,9 +444,10 @@ namespace CloudToolkitN6
                 }
 
 
-                generateGraphicsPaths();
                 calculateValueChange();
+                generateGraphicsPaths();
                 updateValueText();
+                Invalidate();
             }
         }
 
@@ -442,8 +456,8 @@ namespace CloudToolkitN6
             get { return maximumValue; }
             set
             {
-                // The current value is pulled down to the new maximum without raising ValueChanged
-                // and without a repaint.
+                // The current value is pulled down to the new maximum without raising ValueChanged.
+                // The ratio is recomputed before generateGraphicsPaths places the handle from it.
                 maximumValue = value;
 
                 if( this.value > value )
@@ -451,9 +465,10 @@ namespace CloudToolkitN6
                     this.value = value;
                 }
 
-                generateGraphicsPaths();
                 calculateValueChange();
+                generateGraphicsPaths();
                 updateValueText();
+                Invalidate();
             }
         }
         private void CloudTrackBar_MouseDown(object sender, MouseEventArgs e)
@@ -581,7 +596,7 @@ namespace CloudToolkitN6
                     adjusterBarRectangle.Location = new PointF(e.X - adjusterBarWidth / 2, adjusterBarRectangle.Location.Y);
 
 
-                    float number1 = valueChange * (e.X - adjusterRectangle.X - mousePointFromLeftBorderOfSlider );
+                    float number1 = minimumValue + valueChange * (e.X - adjusterRectangle.X - mousePointFromLeftBorderOfSlider );
                     float xCorrected = adjusterBarRectangle.X;
                     fValue2 = valueChange * (xCorrected - adjusterRectangle.X );
 
@@ -683,8 +698,8 @@ namespace CloudToolkitN6
             // The getter reads plusMark1 only. The setter writes both marks so they stay equal.
             get { return plusMark1.gradient1_Normal; }
             set{
-                 plusMark1.gradient1_Normal = value;
-                 minusMark1.gradient1_Normal = value;
+                 plusMark1.Gradient1_Normal = value;
+                 minusMark1.Gradient1_Normal = value;
                  plusMark1.Invalidate();
                  minusMark1.Invalidate();
                  Invalidate();
@@ -695,8 +710,8 @@ namespace CloudToolkitN6
         {
             get { return plusMark1.gradient2_Normal; }
             set{
-                 plusMark1.gradient2_Normal = value;
-                 minusMark1.gradient2_Normal = value;
+                 plusMark1.Gradient2_Normal = value;
+                 minusMark1.Gradient2_Normal = value;
                  plusMark1.Invalidate();
                  minusMark1.Invalidate();
                 Invalidate();

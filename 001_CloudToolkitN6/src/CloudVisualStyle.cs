@@ -66,7 +66,7 @@ namespace CloudToolkitN6
             for (int i = 0; i < CloudToolkitControls.Count; i++)
             {
 
-                MessageBox.Show(CloudToolkitControls[i].ProductName.ToString());
+                System.Diagnostics.Debug.WriteLine(CloudToolkitControls[i].ProductName.ToString());
                 switch (CloudToolkitControls[i].GetType().Name)
                 {
                     case "CloudGroup":

@@ -107,8 +107,10 @@ namespace CloudToolkitN6 {
         }
 
         private void drawText(System.Drawing.Graphics graph) {
-            System.Drawing.Font font = new System.Drawing.Font("Arial", 10, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            graph.DrawString(text, font, new System.Drawing.SolidBrush(System.Drawing.Color.White), new System.Drawing.PointF(this.Width / 2 - graph.MeasureString(text, font).Width / 2,this.Height - 4 - font.Height));
+            using(System.Drawing.Font font = new System.Drawing.Font("Arial", 10, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel))
+            using(System.Drawing.Brush brush = new System.Drawing.SolidBrush(System.Drawing.Color.White)) {
+                graph.DrawString(text, font, brush, new System.Drawing.PointF(this.Width / 2 - graph.MeasureString(text, font).Width / 2,this.Height - 4 - font.Height));
+            }
         }
 
         private void convertProject() {

@@ -19,6 +19,10 @@ namespace CloudToolkitN6
     simage = MakeTransparentImage(icon, opacity);
    }
    graphics.DrawImage(simage, parent.Width / 2 - simage.Width / 2, parent.Height / 2 - simage.Height / 2, icon.Width, icon.Height);
+   if (simage != icon)
+   {
+    simage.Dispose();
+   }
   }
 
   static Bitmap MakeTransparentImage(Image image, float alpha)

@@ -160,6 +160,11 @@ namespace CloudToolkitN6
 
   private void generateBrushes()
   {
+   borderPen.Dispose();
+   if (gradientBrush_minus != null)
+   {
+    gradientBrush_minus.Dispose();
+   }
    borderPen = new Pen(borderColor);
    // The gradient runs top to bottom over the Height at the time of this call.
    gradientBrush_minus = new LinearGradientBrush(new PointF(0, 0), new PointF(0, this.Height), gradient1, gradient2);
@@ -191,6 +196,10 @@ namespace CloudToolkitN6
 
   private void createPath()
   {
+   if (graphicsPath_minus != null)
+   {
+    graphicsPath_minus.Dispose();
+   }
    graphicsPath_minus = new GraphicsPath();
 
    PointF[] pointsMinus = new PointF[5];
@@ -218,8 +227,9 @@ namespace CloudToolkitN6
 
   private void MinusMark_SizeChanged(object sender, EventArgs e)
   {
-   // Only the path follows the new size; the brush is rebuilt on the next state change.
+   // The path and the brush, whose gradient spans the height, follow the new size.
    createPath();
+   generateBrushes();
   }
 
   private void MinusMark_MouseLeave(object sender, System.EventArgs e)
@@ -230,9 +240,13 @@ namespace CloudToolkitN6
   private void MinusMark_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
   {
    mouseDown();
-   // Each press lowers the parent's value by one; the parent must be a CloudTrackBar.
+   // Each press lowers the parent's value by one; anywhere but on a CloudTrackBar the press only
+   // changes the look.
    CloudTrackBar parentControl = this.Parent as CloudTrackBar;
-   parentControl.increaseValue(-1);
+   if (parentControl != null)
+   {
+    parentControl.increaseValue(-1);
+   }
   }
 
   private void MinusMark_MouseEnter(object sender, EventArgs e)

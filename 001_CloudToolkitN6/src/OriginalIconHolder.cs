@@ -89,14 +89,18 @@ namespace CloudToolkitN6
      }
     }
    }
+   // Images[0] hands out a copy of the image each time, so the copy taken above is released here.
+   bitmapToDraw.Dispose();
    #region draw icon
    // The icon comes from the parent Form and is centred at its own size. With any other parent the
    // exception is caught and no icon is drawn.
    try
    {
     System.Windows.Forms.Form parentForm = this.Parent as System.Windows.Forms.Form;
-    Bitmap iconBitmap = parentForm.Icon.ToBitmap();
-    e.Graphics.DrawImage(iconBitmap, this.Width / 2 - iconBitmap.Width / 2, this.Height / 2 - iconBitmap.Height / 2, iconBitmap.Width, iconBitmap.Height);
+    using (Bitmap iconBitmap = parentForm.Icon.ToBitmap())
+    {
+     e.Graphics.DrawImage(iconBitmap, this.Width / 2 - iconBitmap.Width / 2, this.Height / 2 - iconBitmap.Height / 2, iconBitmap.Width, iconBitmap.Height);
+    }
    }
    catch
    {
@@ -120,6 +124,8 @@ namespace CloudToolkitN6
     bitmapToDraw = (Bitmap)imageList1.Images[2];
    }
    e.DrawImage(bitmapToDraw, 0, 0, this.Width, this.Height);
+   // One of the checks above always replaces bitmapToDraw with a fresh copy from imageList1.
+   bitmapToDraw.Dispose();
   }
 
   private void OriginalIconHolder_MouseEnter(object sender, EventArgs e)
@@ -266,16 +272,28 @@ namespace CloudToolkitN6
    counter++;
   }
 
+  /// <summary>
+  /// start and finnish are the copies the timer takes from imageList1; they, the previous frame and
+  /// this frame's drawing tools are released here.
+  /// </summary>
   private void processEventImage(Bitmap start, Bitmap finnish)
   {
+   if (animationBitmap != null)
+   {
+    animationBitmap.Dispose();
+   }
    animationBitmap = new Bitmap(this.Width, this.Height);
    Bitmap bitmapToDraw1 = start;
    // The expression reduces to 1 / counter. Counter 1 hides the finish image completely, 2 shows
    // it at half strength, and 14 at about 93 %, so it fades in over the start image.
-   Bitmap bitmapTransparent = MakeTransparentImage(finnish, (float)((float)animationSteps / (float)counter / (float)animationSteps));
-   Graphics g = Graphics.FromImage(animationBitmap);
-   g.DrawImage(bitmapToDraw1, 0, 0, this.Width, this.Height);
-   g.DrawImage(bitmapTransparent, 0, 0, this.Width, this.Height);
+   using (Bitmap bitmapTransparent = MakeTransparentImage(finnish, (float)((float)animationSteps / (float)counter / (float)animationSteps)))
+   using (Graphics g = Graphics.FromImage(animationBitmap))
+   {
+    g.DrawImage(bitmapToDraw1, 0, 0, this.Width, this.Height);
+    g.DrawImage(bitmapTransparent, 0, 0, this.Width, this.Height);
+   }
+   start.Dispose();
+   finnish.Dispose();
    this.Invalidate();
   }
 

@@ -37,9 +37,8 @@ namespace CloudToolkitN6
         private Color borderColor;
 
         /// <summary>
-        /// The gradient brush spans 0 to Height as it was when built. SizeChanged rebuilds only the
-        /// path, so the brush follows a new height only at the next mouse state change or colour
-        /// set.
+        /// The gradient brush spans 0 to Height as it was when built; SizeChanged rebuilds it with
+        /// the path.
         /// </summary>
         private GraphicsPath graphicsPath_plus;
         private Brush gradientBrush_plus;
@@ -144,7 +143,7 @@ namespace CloudToolkitN6
         public Color Gradient2_Normal
         {
             get { return this.gradient2_Normal; }
-            set { this.gradient2_Normal = value; this.Invalidate(); }
+            set { this.gradient2_Normal = value; this.mouseLeave(); this.Invalidate(); }
         }
         /// <summary>
         /// Gibt die Farbe 1 des Gradienten welcher beim daraufgehen mit der Mouse sichtbar wird zurück...
@@ -192,6 +191,12 @@ namespace CloudToolkitN6
         /// </summary>
         private void generateBrushes()
         {
+            if (this.gradientBrush_plus != null)
+            {
+                this.gradientBrush_plus.Dispose();
+            }
+            this.borderPen.Dispose();
+            this.lightBorderPen.Dispose();
             // A vertical gradient running from gradient1 at the top to gradient2 at y = Height.
             this.gradientBrush_plus = new LinearGradientBrush(new PointF(0, 0), new PointF(0, this.Height), this.gradient1, this.gradient2);
             this.borderPen = new Pen(this.borderColor);
@@ -236,7 +241,10 @@ namespace CloudToolkitN6
         /// </summary>
         private void createPath()
         {
-
+            if (this.graphicsPath_plus != null)
+            {
+                this.graphicsPath_plus.Dispose();
+            }
             this.graphicsPath_plus = new GraphicsPath();
 
             // Twelve corners of the plus plus the first point repeated, so the outline closes.
@@ -286,8 +294,9 @@ namespace CloudToolkitN6
         /// <param name="e">Eventargument.</param>
         private void PlusMark_SizeChanged(object sender, EventArgs e)
         {
-            // Only the path follows the new size here; the brushes keep their old height.
+            // The path and the brush, whose gradient spans the height, follow the new size.
             this.createPath();
+            this.generateBrushes();
         }
         /// <summary>
         /// Tritt ein wenn die Maus das Steuerelement verlässt.

@@ -103,10 +103,14 @@ namespace CloudToolkitN6
                         try
                         {
                             graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
-                            graphics.DrawString(this.textItemsToBeRendered[i].Sender, this.textFont, new SolidBrush(Color.FromArgb(alpha, this.textItemsToBeRendered[i].SenderColor)), new Point(this.textItemsToBeRendered[i].Location.X, this.textItemsToBeRendered[i].Location.Y + i * 16));
-                            // The message starts 5 pixels to the right of the measured sender
-                            // text, so both share one line.
-                            graphics.DrawString(this.textItemsToBeRendered[i].Message, this.textFont, new SolidBrush(Color.FromArgb(alpha, this.textItemsToBeRendered[i].MessageColor)), new Point(this.textItemsToBeRendered[i].Location.X + (int)graphics.MeasureString(this.textItemsToBeRendered[i].Sender, this.textFont).Width + 5, this.textItemsToBeRendered[i].Location.Y + i * 16));
+                            using (Brush senderBrush = new SolidBrush(Color.FromArgb(alpha, this.textItemsToBeRendered[i].SenderColor)))
+                            using (Brush messageBrush = new SolidBrush(Color.FromArgb(alpha, this.textItemsToBeRendered[i].MessageColor)))
+                            {
+                                graphics.DrawString(this.textItemsToBeRendered[i].Sender, this.textFont, senderBrush, new Point(this.textItemsToBeRendered[i].Location.X, this.textItemsToBeRendered[i].Location.Y + i * 16));
+                                // The message starts 5 pixels to the right of the measured sender
+                                // text, so both share one line.
+                                graphics.DrawString(this.textItemsToBeRendered[i].Message, this.textFont, messageBrush, new Point(this.textItemsToBeRendered[i].Location.X + (int)graphics.MeasureString(this.textItemsToBeRendered[i].Sender, this.textFont).Width + 5, this.textItemsToBeRendered[i].Location.Y + i * 16));
+                            }
                             // Requesting another paint is what drives the next pass while items
                             // are still fading in.
                             this.cloudChat.Invalidate();

@@ -118,6 +118,11 @@ namespace CloudToolkitN6
         {
             // With ItemHeight 22 the upper gradient spans Y..Y+11 and the lower Y+11..Y+22, each
             // running diagonally across the full Width.
+            if (upperBrush != null)
+            {
+                upperBrush.Dispose();
+                lowerBrush.Dispose();
+            }
             upperBrush = new LinearGradientBrush(new Point(0, bounds.Y), new Point(Width, bounds.Y + ItemHeight / 2), fillColorUpper_1, fillColorUpper_2);
             lowerBrush = new LinearGradientBrush(new Point(0, bounds.Y + ItemHeight / 2), new Point(Width, bounds.Y + ItemHeight), fillColorLower_1, fillColorLower_2);
         }
@@ -130,7 +135,10 @@ namespace CloudToolkitN6
         {
             // Every row is first cleared to BackColor, so a row that loses selection drops its old
             // highlight.
-            e.Graphics.FillRectangle(new SolidBrush(BackColor), new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+            using (Brush backBrush = new SolidBrush(BackColor))
+            {
+                e.Graphics.FillRectangle(backBrush, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+            }
             // A combined state prints as a flag list such as "Selected, Focus", so Contains still
             // finds Selected.
             if (e.State.ToString().Contains(DrawItemState.Selected.ToString()))
@@ -171,11 +179,11 @@ namespace CloudToolkitN6
                 e.Graphics.FillRegion(lowerBrush, lowerRegion);
             }
 
-            // An item with no icons entry, such as one added through Items directly, throws here.
-            // The empty catch then leaves that row with only its background and highlight.
+            // An item with no icons entry, such as one added through Items directly, is drawn as
+            // text without an icon. Drawing errors are ignored.
             try
             {
-                if (icons[e.Index] != null)
+                if (e.Index < icons.Count && icons[e.Index] != null)
                 {
                     e.Graphics.DrawImage(icons[e.Index], iconXLocation, e.Bounds.Y + ItemHeight / 2 - icons[e.Index].Height / 2, icons[e.Index].Width, icons[e.Index].Height);
                     // A 16-pixel icon puts the text at x 19. Icon and text are both centred on Y +

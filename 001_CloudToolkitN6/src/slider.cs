@@ -97,7 +97,8 @@ namespace CloudToolkitN6
         /// <summary>
         /// Draws the moving part of the slider. Calculated based on the distance
         /// from correct border and right and left end of the control and the value set by user.
-        /// A drawn length over 1000 is cut back to 990; drawing errors are ignored.
+        /// A drawn length past the track, from a value over 1000, is cut back to the track's length;
+        /// drawing errors are ignored.
         /// </summary>
         /// <param name="e">Graphics tool provided by Paint event in this method is used for drawing.</param>
         private void drawRunningSlider(Graphics e)
@@ -109,9 +110,9 @@ namespace CloudToolkitN6
                 float totalSliderRunningLength = this.Width - distanceFromBorder * 2;
                 float sliderLength = (totalSliderRunningLength / 1000) * value;
                 int sliderLengthInt = (int)sliderLength;
-                if (sliderLengthInt > 1000)
+                if (sliderLengthInt > totalSliderRunningLength)
                 {
-                    sliderLengthInt = 990;
+                    sliderLengthInt = (int)totalSliderRunningLength;
                 }
                 e.FillRectangle(runningSliderBrush, new Rectangle(new Point(distanceFromBorder, Height / 2 - sliderHeight / 2), new Size(sliderLengthInt, sliderHeight)));
                 // The 3-pixel white strip marks the moving end and sits inside the filled part. It
@@ -164,12 +165,24 @@ namespace CloudToolkitN6
             sliderColor2 = Color.FromArgb(opacity, 88, 171, 241);
             sliderColor3 = Color.FromArgb(opacity, 71, 158, 232);
             sliderColor4 = Color.FromArgb(opacity, 58, 148, 225);
+            // The tools of the previous tick are released once the colours above are known good.
+            if (sliderRectangleBorderPen != null)
+            {
+                sliderRectangleBorderPen.Dispose();
+                sliderRectangleBrushUpper.Dispose();
+                sliderRectangleBrushLower.Dispose();
+                runningSliderBrushEnd.Dispose();
+            }
             sliderRectangleBorderPen = new Pen(sliderRectangleColor);
             sliderRectangleBrushUpper = new LinearGradientBrush(new Point(0, 0), new Point(0, sliderHeight / 2), sliderColor1, sliderColor2);
             sliderRectangleBrushLower = new LinearGradientBrush(new Point(0, sliderHeight / 2), new Point(0, sliderHeight), sliderColor3, sliderColor4);
             if (runningSliderBitmap != null)
             {
                 // When the bitmap is null, the previous texture brush is kept.
+                if (runningSliderBrush != null)
+                {
+                    runningSliderBrush.Dispose();
+                }
                 runningSliderBrush = new TextureBrush(runningSliderBitmap);
             }
             runningSliderBrushEnd = new SolidBrush(Color.White);
@@ -230,12 +243,12 @@ namespace CloudToolkitN6
                 }
                 else
                 {
-                    opacity -= opacityStep;
+                    // A fade-out goes no lower than the resting level of 100.
+                    opacity = System.Math.Max(opacity - opacityStep, 100);
                 }
                 createDrawingTools();
                 Invalidate();
-                // Fade-out stops at the first tick at or below 100 and re-arms fade-in. Starting
-                // from 100, that is a single step to 95.
+                // Fade-out stops at the resting level of 100 and re-arms fade-in.
                 if (opacity <= 100)
                 {
                     timerFader.Stop();

@@ -18,10 +18,11 @@ namespace blackmp3 {
             this.Album = file.Tag.Album;
             this.Directory = path;
         }
-        public int Minutes => file.Properties.Duration.Minutes;
+        public int Minutes => (int)file.Properties.Duration.TotalMinutes;
         public int Seconds => file.Properties.Duration.Seconds;
         /// <summary>
-        /// Truncates, so 125.9 seconds gives 125, Minutes 2, Seconds 5.
+        /// Truncates, so 125.9 seconds gives 125, Minutes 2, Seconds 5. Minutes counts whole
+        /// minutes past the hour too, so 3725 seconds gives Minutes 62, Seconds 5.
         /// </summary>
         public int TotalSeconds => (int)file.Properties.Duration.TotalSeconds;
     }
