@@ -85,7 +85,6 @@ namespace CloudToolkitN6
             backgroundBrush.Dispose();
             progressBarBrush.Dispose();
             BorderPen.Dispose();
-            G.Dispose();
         }
 
         private void drawBorder(Graphics g)
