@@ -164,7 +164,7 @@ namespace CloudToolkitN6 {
 
         private void redrawParentWindow() {
             try {
-                CloudForm CloudForm = (object)this.Parent as CloudForm;
+                CloudForm CloudForm = this.Parent as CloudForm;
                 CloudForm.changeRegion();
                 CloudForm.generatePensAndBrushes();
                 CloudForm.Invalidate();
@@ -180,7 +180,7 @@ namespace CloudToolkitN6 {
             if(e.Button != System.Windows.Forms.MouseButtons.Left || !this.ClientRectangle.Contains(e.Location)) {
                 return;
             }
-            CloudForm cloudForm = (object)this.Parent as CloudForm;
+            CloudForm cloudForm = this.Parent as CloudForm;
             System.Windows.Forms.Form form;
             if(buttonType == ButtonType.Close) {
                 try {
@@ -224,7 +224,7 @@ namespace CloudToolkitN6 {
                 }
             }
             try {
-                form  = (object)this.Parent as System.Windows.Forms.Form;
+                form  = this.Parent as System.Windows.Forms.Form;
                 if(form.WindowState == System.Windows.Forms.FormWindowState.Maximized) {
                     changeMaximize();
                 }

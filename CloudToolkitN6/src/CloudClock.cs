@@ -131,8 +131,8 @@ namespace CloudToolkitN6
 		void setStandardNeedleLengths()
 		{
 			needleLength_Hour = this.Width / 6f;
-			needleLength_Minute = this.Width / (float)3.5;
-			needleLength_Second = this.Width / (float)4.5;
+			needleLength_Minute = this.Width / 3.5f;
+			needleLength_Second = this.Width / 4.5f;
 		}
 		
 		/// <summary>
@@ -417,8 +417,8 @@ namespace CloudToolkitN6
 					float pointToDraw = (float)(360.0 / numberOfSlashes * i * Math.PI )/ 180;
 					// numberWidth moves labels inward from the tick radius. With radius 105 and
 					// padding 20, label centers sit 85 from center.
-					tempX = (float)(center.X + (float)(radius   - numberWidth )* Math.Cos(pointToDraw));
-					tempY = (float)(center.Y + (float)(radius - numberWidth )* Math.Sin(pointToDraw));
+					tempX = (float)(center.X + (radius - numberWidth) * Math.Cos(pointToDraw));
+					tempY = (float)(center.Y + (radius - numberWidth) * Math.Sin(pointToDraw));
 					
 				
 					// Moves back by half the measured text size so the label is centered on its
@@ -429,7 +429,7 @@ namespace CloudToolkitN6
 				}
 				else
 				{
-					tempX = center.X + (float)(radius-numberWidth);
+					tempX = center.X + (radius - numberWidth);
 					tempX -= graphics.MeasureString(""+value, fontToUse).Width / 2;
 					tempY = center.Y - graphics.MeasureString(""+value, fontToUse).Height / 2;
 				}
@@ -745,10 +745,9 @@ namespace CloudToolkitN6
 		/// </summary>
 		private void timer1_Tick_1(object sender, EventArgs e)
 		{
-			needleValue_Second = ((DateTime.Now.Second * 6) )	;
-			needleValue_Minute = ((DateTime.Now.Minute * 6) + DateTime.Now.Second / 10f)	;
-			float thehour = ( float)(DateTime.Now.Hour - 12);
-			needleValue_Hour = (float)30 * (float)thehour + (float)DateTime.Now.Minute/2	;
+			needleValue_Second = DateTime.Now.Second * 6;
+			needleValue_Minute = DateTime.Now.Minute * 6 + DateTime.Now.Second / 10f;
+			needleValue_Hour = 30 * (DateTime.Now.Hour - 12) + (float)DateTime.Now.Minute / 2;
 			
 			// Needle angles are degrees where 0 points to 3 o'clock and angles rise clockwise,
 			// because screen y grows downward. Taking off 90 moves 0 to 12 o'clock. At 14:30:15

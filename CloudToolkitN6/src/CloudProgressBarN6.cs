@@ -215,7 +215,7 @@ namespace CloudToolkitN6
             Region region = new Region(this.borderPath);
             // MinimumValue plays no part in the width. With value 50, maximum 100 and Width 282,
             // xValue is 141, and everything to its right is cut from the region.
-            float percentageValue = (float)value / (float)maximumValue;
+            float percentageValue = (float)value / maximumValue;
             float xValue = this.Width * percentageValue;
             region.Exclude(new RectangleF(xValue, 0, this.Width - xValue, Height));
 

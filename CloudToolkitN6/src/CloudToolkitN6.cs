@@ -68,9 +68,8 @@ namespace CloudToolkitN6
             // The float cast keeps the fraction; integer division would draw an empty bar for
             // every value below max. Example: range 0–100, value 25, width 200 gives 0.25 and a
             // 50-pixel bar.
-            float Percent = (float)(val - min) / (float)(max - min);
-            int Width = (int)((float)R.Width * Percent);
-            R.Width = Width;
+            float Percent = (float)(val - min) / (max - min);
+            R.Width = (int)(R.Width * Percent);
             // The translucent white layer covers the upper half of the control (15 of 30 pixels).
             // It is drawn after the bar so it lightens both the bar and the background.
             relativeUpper.Height = this.Height / 2;
@@ -186,11 +185,11 @@ namespace CloudToolkitN6
                 Rectangle newValueRect = this.ClientRectangle;
                 Rectangle oldValueRect = this.ClientRectangle;
 
-                float percent = (float)(val - min) / (float)(max - min);
-                newValueRect.Width = (int)((float)newValueRect.Width * percent);
+                float percent = (float)(val - min) / (max - min);
+                newValueRect.Width = (int)(newValueRect.Width * percent);
 
-                percent = (float)(oldValue - min) / (float)(max - min);
-                oldValueRect.Width = (int)((float)oldValueRect.Width * percent);
+                percent = (float)(oldValue - min) / (max - min);
+                oldValueRect.Width = (int)(oldValueRect.Width * percent);
 
                 // Only the strip between the old and new bar ends is repainted, at full height.
                 // Example: client width 200, range 0–100, old value 20 and new value 50 give

@@ -311,7 +311,7 @@ namespace CloudToolkitN6
             // 1000 and a 200 px track, valueChange is 5, so value 250 puts the handle 50 px right
             // of the track's left edge.
             IDisposable[] oldTools = { gradientBrush_minus, gradientBrush_plus, gradientBrush_adjusBar, gradientBrush2_adjusBar, gradientBrush_adjuster, borderPen, textBrush };
-            adjusterBarRectangle = new RectangleF(adjusterRectangle.X + (value - minimumValue) / (float)valueChange,
+            adjusterBarRectangle = new RectangleF(adjusterRectangle.X + (value - minimumValue) / valueChange,
                                                  this.Height / 2 - adjusterBarHeight / 2,
                                                  adjusterBarWidth,
                                                  adjusterBarHeight);

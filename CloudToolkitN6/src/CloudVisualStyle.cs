@@ -66,7 +66,7 @@ namespace CloudToolkitN6
             for (int i = 0; i < CloudToolkitControls.Count; i++)
             {
 
-                System.Diagnostics.Debug.WriteLine(CloudToolkitControls[i].ProductName.ToString());
+                System.Diagnostics.Debug.WriteLine(CloudToolkitControls[i].ProductName);
                 switch (CloudToolkitControls[i].GetType().Name)
                 {
                     case "CloudGroup":

@@ -122,7 +122,7 @@ namespace CloudToolkitN6 {
 
         private void checkParentControl() {
             try {
-                this.parentForm = (object)this.Parent as System.Windows.Forms.Form;
+                this.parentForm = this.Parent as System.Windows.Forms.Form;
                 this.parentForm.WindowState = parentForm.WindowState;
                 isParentAForm = true;
             }
@@ -153,7 +153,7 @@ namespace CloudToolkitN6 {
                 string name = this.parentForm.Controls[i].GetType().Name;
                 switch (name) {
                     case "Button":
-                        System.Windows.Forms.Button control = (object)this.parentForm.Controls[i] as System.Windows.Forms.Button;
+                        System.Windows.Forms.Button control = this.parentForm.Controls[i] as System.Windows.Forms.Button;
                         CloudButton cb = new CloudButton();
                         cb.Location = control.Location;
                         cb.Size = control.Size;

@@ -286,7 +286,7 @@ namespace CloudToolkitN6
    Bitmap bitmapToDraw1 = start;
    // The expression reduces to 1 / counter. Counter 1 hides the finish image completely, 2 shows
    // it at half strength, and 14 at about 93 %, so it fades in over the start image.
-   using (Bitmap bitmapTransparent = MakeTransparentImage(finnish, (float)((float)animationSteps / (float)counter / (float)animationSteps)))
+   using (Bitmap bitmapTransparent = MakeTransparentImage(finnish, (float)animationSteps / counter / animationSteps))
    using (Graphics g = Graphics.FromImage(animationBitmap))
    {
     g.DrawImage(bitmapToDraw1, 0, 0, this.Width, this.Height);

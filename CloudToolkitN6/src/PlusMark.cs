@@ -93,9 +93,9 @@ namespace CloudToolkitN6
             this.createPath();
             this.gradient1_Normal = Color.FromArgb(229, 238, 249);
             this.gradient2_Normal = Color.FromArgb(206, 223, 245);
-            this.gradient1_MouseOn = Color.FromArgb(239, 247, 255); ;
+            this.gradient1_MouseOn = Color.FromArgb(239, 247, 255);
             this.gradient2_MouseOn = Color.FromArgb(231, 242, 255);
-            this.gradient1_MouseDown = Color.FromArgb(209, 224, 243); ;
+            this.gradient1_MouseDown = Color.FromArgb(209, 224, 243);
             this.gradient2_MouseDown = Color.FromArgb(170, 197, 234);
             this.borderColor = Color.FromArgb(181, 207, 241);
             // These pens are replaced by generateBrushes when mouseLeave runs below.
