@@ -154,8 +154,7 @@ namespace CloudToolkitN6
         /// </summary>
         public void AddMessage(string text, string sender)
         {
-            TextItem messaggio = new TextItem(text, sender, Color.White, Color.Gold, this);
-            renderer.addToQueue(messaggio);
+            renderer.addToQueue(new TextItem(text, sender, Color.White, Color.Gold, this));
             timerRoll.Start();
             timerRender.Start();
         }

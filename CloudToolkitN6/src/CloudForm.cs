@@ -1003,8 +1003,7 @@ namespace CloudToolkitN6
             // commas at 2 and 6) and B 215. Alpha is always 255. Input with fewer than two commas
             // throws ArgumentOutOfRangeException, and a part outside 0 to 255 throws
             // ArgumentException.
-            Color theColor = Color.FromArgb(int.Parse(input.Substring(0, input.IndexOf(','))), int.Parse(input.Substring(input.IndexOf(',') + 1, input.LastIndexOf(',') - input.IndexOf(',') - 1)), int.Parse(input.Substring(input.LastIndexOf(',') + 1)));
-            return theColor;
+            return Color.FromArgb(int.Parse(input.Substring(0, input.IndexOf(','))), int.Parse(input.Substring(input.IndexOf(',') + 1, input.LastIndexOf(',') - input.IndexOf(',') - 1)), int.Parse(input.Substring(input.LastIndexOf(',') + 1)));
         }
         /// <summary>
         /// Generates pens and brushes that are most widely used in drawing functions
@@ -1203,22 +1202,18 @@ namespace CloudToolkitN6
         private void createPath(GraphicsPath path, Rectangle rectangle, int radius)
         {
             radius = Math.Max(radius, 1);
-            int radius_TopLeft = radius;
-            int radius_TopRight = radius;
-            int radius_BottomRight = radius;
-            int radius_BottomLeft = radius;
 
             //Top left
-            path.AddArc(rectangle.X + 1, rectangle.Y + 1, radius_TopLeft, radius_TopLeft, 180, 90);
+            path.AddArc(rectangle.X + 1, rectangle.Y + 1, radius, radius, 180, 90);
 
             //Top right
-            path.AddArc(rectangle.Width - radius_TopRight - 1, rectangle.Y + 1, radius_TopRight, radius_TopRight, 270, 90);
+            path.AddArc(rectangle.Width - radius - 1, rectangle.Y + 1, radius, radius, 270, 90);
 
             //Bottom right
-            path.AddArc(rectangle.Width - radius_BottomRight - 1, rectangle.Height - 1 - radius_BottomRight, radius_BottomRight, radius_BottomRight, 0, 90);
+            path.AddArc(rectangle.Width - radius - 1, rectangle.Height - 1 - radius, radius, radius, 0, 90);
 
             //Bottom left
-            path.AddArc(rectangle.X + 1, rectangle.Height - 1 - radius_BottomLeft, radius_BottomLeft, radius_BottomLeft, 90, 90);
+            path.AddArc(rectangle.X + 1, rectangle.Height - 1 - radius, radius, radius, 90, 90);
 
             path.CloseFigure();
         }

@@ -152,20 +152,15 @@ namespace CloudToolkitN6
             }
             borderPath = new GraphicsPath();
 
-            int size = radius;
-            int topRightCornerSize = radius;
-            int bottomLeftCornerSize = radius;
-            int bottomRightCornerSize = radius;
-
             //top left arc 
-            borderPath.AddArc(0, 0, size, size, 180, 90);
+            borderPath.AddArc(0, 0, radius, radius, 180, 90);
             //top right arc  
-            borderPath.AddArc(Width - topRightCornerSize - 2, 0, topRightCornerSize, topRightCornerSize, 270, 90);
+            borderPath.AddArc(Width - radius - 2, 0, radius, radius, 270, 90);
             
             //bottom right arc  
-            borderPath.AddArc(Width - bottomRightCornerSize - 2, Height - bottomRightCornerSize - 2, bottomRightCornerSize, bottomRightCornerSize, 0, 90); 
+            borderPath.AddArc(Width - radius - 2, Height - radius - 2, radius, radius, 0, 90); 
             //bottom left arc  
-            borderPath.AddArc(0, Height - bottomLeftCornerSize - 2, bottomLeftCornerSize, bottomLeftCornerSize, 90, 90);
+            borderPath.AddArc(0, Height - radius - 2, radius, radius, 90, 90);
             //close the path  
             borderPath.CloseFigure();
         }

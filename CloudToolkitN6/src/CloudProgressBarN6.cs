@@ -219,15 +219,11 @@ namespace CloudToolkitN6
             float xValue = this.Width * percentageValue;
             region.Exclude(new RectangleF(xValue, 0, this.Width - xValue, Height));
 
-            // Both names refer to one Region object, not copies; an Exclude on either changes
-            // both. The upper brush fills the whole share, then the lower brush fills only its
-            // half, from Height / 2 down.
-            Region upperRegion = region;
-            Region lowerRegion = region;
-
-            graphics.FillRegion(this.upperBrush, upperRegion);
-            lowerRegion.Exclude(new Rectangle(0, 0, this.Width, this.Height / 2));
-            graphics.FillRegion(this.lowerBrush, lowerRegion);
+            // The upper brush fills the whole share, then the lower brush fills only its half,
+            // from Height / 2 down.
+            graphics.FillRegion(this.upperBrush, region);
+            region.Exclude(new Rectangle(0, 0, this.Width, this.Height / 2));
+            graphics.FillRegion(this.lowerBrush, region);
             // Marks the fill edge with a vertical line in the border colour.
             graphics.DrawLine(this.borderPen, new PointF(xValue, 0), new PointF(xValue, this.Height));
             region.Dispose();
@@ -244,21 +240,15 @@ namespace CloudToolkitN6
             }
             this.borderPath = new GraphicsPath();
 
-            int xTopLeft = this.radius;
-            int xTopRight = this.radius;
-            int xBottomLeft = this.radius;
-            int xBottomRight = this.radius;
-
-
             // The arc box is radius wide and high, so with radius 5 each corner arc is 5 pixels
             // across. The -1 offsets below keep the right and bottom arcs inside the client area.
-            this.borderPath.AddArc(0, 0, xTopLeft, xTopLeft, 180, 90);
+            this.borderPath.AddArc(0, 0, this.radius, this.radius, 180, 90);
 
-            this.borderPath.AddArc(this.Width - xTopRight - 1, 0, xTopRight, xTopRight, 270, 90);
+            this.borderPath.AddArc(this.Width - this.radius - 1, 0, this.radius, this.radius, 270, 90);
 
-            this.borderPath.AddArc(this.Width - xBottomRight - 1, this.Height - xBottomRight - 1, xBottomRight, xBottomRight, 0, 90);
+            this.borderPath.AddArc(this.Width - this.radius - 1, this.Height - this.radius - 1, this.radius, this.radius, 0, 90);
 
-            this.borderPath.AddArc(0, this.Height - xBottomLeft - 1, xBottomLeft, xBottomLeft, 90, 90);
+            this.borderPath.AddArc(0, this.Height - this.radius - 1, this.radius, this.radius, 90, 90);
 
             // AddArc joins consecutive arcs with straight edges; CloseFigure adds the last edge,
             // from the bottom-left arc back to the top-left one.

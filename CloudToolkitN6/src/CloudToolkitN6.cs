@@ -1126,8 +1126,7 @@ namespace CloudToolkitN6
             // opacityValue must lie in 0–255, or a channel leaves 0–255 and Color.FromArgb throws
             // ArgumentException. The result is always fully opaque, so callers reapply
             // controlOpacity.
-            Color averagedColor = Color.FromArgb((firstColor.R * opacityValue + secondColor.R * (255 - opacityValue)) / 255, (firstColor.G * opacityValue + secondColor.G * (255 - opacityValue)) / 255, (firstColor.B * opacityValue + secondColor.B * (255 - opacityValue)) / 255);
-            return averagedColor;
+            return Color.FromArgb((firstColor.R * opacityValue + secondColor.R * (255 - opacityValue)) / 255, (firstColor.G * opacityValue + secondColor.G * (255 - opacityValue)) / 255, (firstColor.B * opacityValue + secondColor.B * (255 - opacityValue)) / 255);
         }
 
         /// <summary>

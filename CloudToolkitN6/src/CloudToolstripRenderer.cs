@@ -183,18 +183,13 @@ namespace CloudToolkitN6
             // GDI+ path.
             menuPath.Dispose();
             menuPath = new GraphicsPath();
-            int radiusTopLeft = radius;
-            int radiusTopRight = radius;
-            int radiusDownRight = radius;
-            int radiusDownLeft = radius;
 
-
-            menuPath.AddArc(rectangle.X, rectangle.Y, radiusTopLeft, radiusTopLeft, 180.0f, 90.0f);
+            menuPath.AddArc(rectangle.X, rectangle.Y, radius, radius, 180.0f, 90.0f);
             // For a 100x22 item the rectangle is (3,1,94,20). The arcs sit at x 3 and 89 and at y
             // 1 and 13, so the path spans x 3..97 and y 1..21.
-            menuPath.AddArc(rectangle.Right - radiusTopRight, rectangle.Y, radiusTopRight, radiusTopRight, 270.0f, 90.0f);
-            menuPath.AddArc(rectangle.Right - radiusDownRight, rectangle.Bottom - radiusDownRight, radiusDownRight, radiusDownRight, 0.0f, 90.0f);
-            menuPath.AddArc(rectangle.X, rectangle.Bottom - radiusDownLeft, radiusDownLeft, radiusDownLeft, 90.0f, 90.0f);
+            menuPath.AddArc(rectangle.Right - radius, rectangle.Y, radius, radius, 270.0f, 90.0f);
+            menuPath.AddArc(rectangle.Right - radius, rectangle.Bottom - radius, radius, radius, 0.0f, 90.0f);
+            menuPath.AddArc(rectangle.X, rectangle.Bottom - radius, radius, radius, 90.0f, 90.0f);
             menuPath.CloseFigure();
         }
 
@@ -408,9 +403,8 @@ namespace CloudToolkitN6
         {
             if (!e.Item.Selected)
             {
-                Font useFont = e.TextFont;
                 // A new font is created on every text render and released once the text is drawn.
-                Font textFont2 = new Font("Nina", useFont.Size + 3, FontStyle.Regular, GraphicsUnit.Pixel);
+                Font textFont2 = new Font("Nina", e.TextFont.Size + 3, FontStyle.Regular, GraphicsUnit.Pixel);
                 ToolStripItemTextRenderEventArgs tsr = new ToolStripItemTextRenderEventArgs(e.Graphics,
                 e.Item, e.Text, e.TextRectangle, Color.White, textFont2, ContentAlignment.MiddleLeft);
                 base.OnRenderItemText(tsr);
@@ -418,8 +412,7 @@ namespace CloudToolkitN6
             }
             else
             {
-                Font useFont = e.TextFont;
-                Font textFont2 = new Font("Nina", useFont.Size + 3, FontStyle.Regular, GraphicsUnit.Pixel);
+                Font textFont2 = new Font("Nina", e.TextFont.Size + 3, FontStyle.Regular, GraphicsUnit.Pixel);
                 ToolStripItemTextRenderEventArgs tsr = new ToolStripItemTextRenderEventArgs(e.Graphics,
                 e.Item, e.Text, e.TextRectangle, Color.Black, textFont2, ContentAlignment.MiddleLeft);
                 base.OnRenderItemText(tsr);

@@ -398,9 +398,7 @@ namespace CloudToolkitN6
         /// </summary>
         void calculateValueChange()
         {
-            float temp1 = (maximumValue - minimumValue);
-            float temp2 = (adjusterRectangle.Width);
-            valueChange = temp1 / temp2;
+            valueChange = (maximumValue - minimumValue) / adjusterRectangle.Width;
 
         }
 
@@ -597,8 +595,7 @@ namespace CloudToolkitN6
 
 
                     float number1 = minimumValue + valueChange * (e.X - adjusterRectangle.X - mousePointFromLeftBorderOfSlider );
-                    float xCorrected = adjusterBarRectangle.X;
-                    fValue2 = valueChange * (xCorrected - adjusterRectangle.X );
+                    fValue2 = valueChange * (adjusterBarRectangle.X - adjusterRectangle.X);
 
                     if (number1 < minimumValue)
                     {

@@ -74,15 +74,10 @@ namespace CloudToolkitN6 {
         {
             borderPath = new System.Drawing.Drawing2D.GraphicsPath();
 
-            int offsetTopLeft = radius;
-            int offsetTopRight = radius;
-            int offsetBottomRight = radius;
-            int offsetBottomLeft = radius;
-
-            borderPath.AddArc(0, 0, offsetTopLeft, offsetTopLeft, 180, 90);
-            borderPath.AddArc(this.Width - offsetTopRight - 1, 0, offsetTopRight, offsetTopRight, 270, 90);
-            borderPath.AddArc(this.Width - offsetBottomRight - 1, this.Height - offsetBottomRight - 1, offsetBottomRight, offsetBottomRight, 0, 90);
-            borderPath.AddArc(0, this.Height - offsetBottomLeft - 1, offsetBottomLeft, offsetBottomLeft, 90, 90);
+            borderPath.AddArc(0, 0, radius, radius, 180, 90);
+            borderPath.AddArc(this.Width - radius - 1, 0, radius, radius, 270, 90);
+            borderPath.AddArc(this.Width - radius - 1, this.Height - radius - 1, radius, radius, 0, 90);
+            borderPath.AddArc(0, this.Height - radius - 1, radius, radius, 90, 90);
             borderPath.CloseFigure();
 
             this.Region = new System.Drawing.Region(borderPath);

@@ -283,13 +283,12 @@ namespace CloudToolkitN6
     animationBitmap.Dispose();
    }
    animationBitmap = new Bitmap(this.Width, this.Height);
-   Bitmap bitmapToDraw1 = start;
    // The expression reduces to 1 / counter. Counter 1 hides the finish image completely, 2 shows
    // it at half strength, and 14 at about 93 %, so it fades in over the start image.
    using (Bitmap bitmapTransparent = MakeTransparentImage(finnish, (float)animationSteps / counter / animationSteps))
    using (Graphics g = Graphics.FromImage(animationBitmap))
    {
-    g.DrawImage(bitmapToDraw1, 0, 0, this.Width, this.Height);
+    g.DrawImage(start, 0, 0, this.Width, this.Height);
     g.DrawImage(bitmapTransparent, 0, 0, this.Width, this.Height);
    }
    start.Dispose();

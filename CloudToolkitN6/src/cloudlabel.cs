@@ -17,13 +17,11 @@ namespace CloudToolkitN6
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            // The hints are set on the same Graphics that base.OnPaint receives through eX, so the
-            // base text drawing uses them.
-            Graphics graphics = e.Graphics;
-            graphics.SmoothingMode = SmoothingMode.AntiAlias;     
-            graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-            PaintEventArgs eX = new PaintEventArgs(graphics, e.ClipRectangle);
-            base.OnPaint(eX); 
+            // The hints are set on the Graphics that base.OnPaint receives, so the base text
+            // drawing uses them.
+            e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
+            e.Graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
+            base.OnPaint(e);
         }
     }
 }

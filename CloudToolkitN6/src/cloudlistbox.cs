@@ -137,7 +137,7 @@ namespace CloudToolkitN6
             // highlight.
             using (Brush backBrush = new SolidBrush(BackColor))
             {
-                e.Graphics.FillRectangle(backBrush, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+                e.Graphics.FillRectangle(backBrush, e.Bounds);
             }
             // A combined state prints as a flag list such as "Selected, Focus", so Contains still
             // finds Selected.
@@ -148,22 +148,18 @@ namespace CloudToolkitN6
 
                 // The shape spans x 0..Width-3 and y Y..Y+ItemHeight-3. With radius 6 and
                 // ItemHeight 22 the bottom arcs sit at Y+13..Y+19.
-                int size = radius;
-                int topRightCornerSize = radius;
-                int bottomLeftCornerSize = radius;
-                int bottomRightCornerSize = radius;
 
                 //top left arc 
-                borderPath.AddArc(0, e.Bounds.Y, size, size, 180, 90); 
+                borderPath.AddArc(0, e.Bounds.Y, radius, radius, 180, 90); 
 
                 //top right arc  
-                borderPath.AddArc(Width - topRightCornerSize - 3, e.Bounds.Y, topRightCornerSize, topRightCornerSize, 270, 90);
+                borderPath.AddArc(Width - radius - 3, e.Bounds.Y, radius, radius, 270, 90);
                 
                 //bottom right arc  
-                borderPath.AddArc(Width - bottomRightCornerSize - 3, e.Bounds.Y + ItemHeight - bottomRightCornerSize - 3, bottomRightCornerSize, bottomRightCornerSize, 0, 90);
+                borderPath.AddArc(Width - radius - 3, e.Bounds.Y + ItemHeight - radius - 3, radius, radius, 0, 90);
                 
                 //bottom left arc 
-                borderPath.AddArc(0, e.Bounds.Y + ItemHeight - bottomLeftCornerSize - 3, bottomLeftCornerSize, bottomLeftCornerSize, 90, 90);
+                borderPath.AddArc(0, e.Bounds.Y + ItemHeight - radius - 3, radius, radius, 90, 90);
 
                 borderPath.CloseFigure();
 

@@ -46,11 +46,10 @@ namespace CloudToolkitN6
             SetStyle(ControlStyles.UserPaint, true);            
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             SetStyle(ControlStyles.ResizeRedraw, true);
-            Assembly _assembly = Assembly.GetExecutingAssembly();
             // The name must match the embedded resource's manifest name (default namespace plus
             // file name), or no stream is found.
-            Stream RunningSliderStream = _assembly.GetManifestResourceStream("CloudToolkitN6.RunningSliderLong.png");
-            runningSliderBitmap = (Bitmap)Image.FromStream(RunningSliderStream);
+            Stream runningSliderStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("CloudToolkitN6.RunningSliderLong.png");
+            runningSliderBitmap = (Bitmap)Image.FromStream(runningSliderStream);
         }
         /// <summary>
         /// Gets or sets the distance between right and left end of the slider and the control's 
@@ -193,11 +192,8 @@ namespace CloudToolkitN6
         /// </summary>
         private void Slider_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            int x = e.Location.X;
             // A click at x 369 on a 748-wide control with border 5 gives 369 / 738 × 1000 = 500.
-            float valueFloat = ((float)x / (float)(this.Width - distanceFromBorder * 2)) * 1000;
-            int value = (int)valueFloat;
-            Value = value;
+            Value = (int)((float)e.X / (this.Width - distanceFromBorder * 2) * 1000);
             // Raised only here, on a mouse press. Setting Value in code does not raise it.
             OnValueChangedByUser(new System.EventArgs());
         }
