@@ -164,10 +164,10 @@ namespace CloudToolkitN6 {
 
         private void redrawParentWindow() {
             try {
-                CloudForm CloudForm = this.Parent as CloudForm;
-                CloudForm.changeRegion();
-                CloudForm.generatePensAndBrushes();
-                CloudForm.Invalidate();
+                CloudForm cloudForm = this.Parent as CloudForm;
+                cloudForm.changeRegion();
+                cloudForm.generatePensAndBrushes();
+                cloudForm.Invalidate();
             }
             catch {
                 return;

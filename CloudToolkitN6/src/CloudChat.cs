@@ -188,7 +188,7 @@ namespace CloudToolkitN6
         /// <summary>
         /// The down arrow: moves the content up by 10 pixels, towards the newest lines.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void pictureBoxDown_Click(object sender, EventArgs e)
         {
             roll = roll + 10;
             this.Invalidate();
@@ -197,7 +197,7 @@ namespace CloudToolkitN6
         /// <summary>
         /// The up arrow: moves the content down by 10 pixels, bringing older lines back into view.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void pictureBoxUp_Click(object sender, EventArgs e)
         {
             roll = roll - 10;
             this.Invalidate();
@@ -207,7 +207,7 @@ namespace CloudToolkitN6
         /// Ticks 1 and 2 each add 8 pixels and tick 3 stops and resets the counter, so each
         /// AddMessage scrolls 16 pixels in total.
         /// </summary>
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerRoll_Tick(object sender, EventArgs e)
         {
             counter = counter + 1;
             if (counter < 3)
@@ -258,7 +258,7 @@ namespace CloudToolkitN6
             // timerRoll
             // 
             this.timerRoll.Interval = 10;
-            this.timerRoll.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerRoll.Tick += new System.EventHandler(this.timerRoll_Tick);
             // 
             // pictureBoxUp
             // 
@@ -267,7 +267,7 @@ namespace CloudToolkitN6
             this.pictureBoxUp.Size = new System.Drawing.Size(14, 10);
             this.pictureBoxUp.TabIndex = 0;
             this.pictureBoxUp.TabStop = false;
-            this.pictureBoxUp.Click += new System.EventHandler(this.button2_Click);
+            this.pictureBoxUp.Click += new System.EventHandler(this.pictureBoxUp_Click);
             // 
             // imageList1
             // 
@@ -285,7 +285,7 @@ namespace CloudToolkitN6
             this.pictureBoxDown.Size = new System.Drawing.Size(14, 10);
             this.pictureBoxDown.TabIndex = 1;
             this.pictureBoxDown.TabStop = false;
-            this.pictureBoxDown.Click += new System.EventHandler(this.button1_Click);
+            this.pictureBoxDown.Click += new System.EventHandler(this.pictureBoxDown_Click);
             // 
             // CloudChat
             // 

@@ -17,14 +17,14 @@ namespace CloudToolkitN6
 		int numberOfSlashes = 12;
 		int radius = 115;
 		int distanceFromBorder = 10;
-		int slashWidth = 6;
+		int slashLength = 6;
 		int controlOpacity = 255;
 		int borderWidth = 5;
 		float shadeStartPoint = 40;
 		float shadeStartY = 0.1f;
 		float shadeEndY = 0.8f;
 		int needleEllipseWidth = 5;
-		int numberWidth = 20;
+		int numberPadding = 20;
 		int fontSize = 13;
 		int shadeTransparency = 100;
 		
@@ -112,7 +112,7 @@ namespace CloudToolkitN6
 
 			setStandardNeedleLengths();
 			generatePensAndBrushes();
-			GaugeControl_Resize(this,null);
+			CloudClock_Resize(this,null);
 			calculateNeedlePoints();
 			
 			
@@ -240,10 +240,10 @@ namespace CloudToolkitN6
       
  		public int SlashLength
       	{
-        	get{return slashWidth;}
+        	get{return slashLength;}
         	set
         	{
-            	slashWidth = value;
+            	slashLength = value;
             	this.Invalidate();
         	}
         }
@@ -261,10 +261,10 @@ namespace CloudToolkitN6
 		
       	public int NumberPadding
       	{
-       	 	get {return numberWidth;}
+       	 	get {return numberPadding;}
 			set
 			{
-				numberWidth = value;
+				numberPadding = value;
 				this.Invalidate();
 			}
 		}	
@@ -316,7 +316,7 @@ namespace CloudToolkitN6
 				fontSize = value;
 				// Also resets NumberPadding to the size plus 7. The default 13 gives the default
 				// padding 20, so a custom padding must be set after the font size.
-				numberWidth = value + 7;
+				numberPadding = value + 7;
 				generatePensAndBrushes();
 				this.Invalidate();
 			}
@@ -382,15 +382,15 @@ namespace CloudToolkitN6
 					tempX = (float)(center.X + radius * Math.Cos(pointToDraw));
 					tempY = (float)(center.Y + radius * Math.Sin(pointToDraw));
 					
-					tempX2 = (float)(center.X + (radius - slashWidth) * Math.Cos(pointToDraw));
-					tempY2 = (float)(center.Y + (radius - slashWidth) * Math.Sin(pointToDraw));
+					tempX2 = (float)(center.X + (radius - slashLength) * Math.Cos(pointToDraw));
+					tempY2 = (float)(center.Y + (radius - slashLength) * Math.Sin(pointToDraw));
 					
 				}
 				else
 				{
 					tempX = center.X + radius;
 					tempY = center.Y;
-					tempX2 = center.X + (radius - slashWidth);
+					tempX2 = center.X + (radius - slashLength);
 					tempY2 = center.Y;	
 				}
 				
@@ -415,10 +415,10 @@ namespace CloudToolkitN6
 				if (i != 0)
 				{
 					float pointToDraw = (float)(360.0 / numberOfSlashes * i * Math.PI )/ 180;
-					// numberWidth moves labels inward from the tick radius. With radius 105 and
+					// numberPadding moves labels inward from the tick radius. With radius 105 and
 					// padding 20, label centers sit 85 from center.
-					tempX = (float)(center.X + (radius - numberWidth) * Math.Cos(pointToDraw));
-					tempY = (float)(center.Y + (radius - numberWidth) * Math.Sin(pointToDraw));
+					tempX = (float)(center.X + (radius - numberPadding) * Math.Cos(pointToDraw));
+					tempY = (float)(center.Y + (radius - numberPadding) * Math.Sin(pointToDraw));
 					
 				
 					// Moves back by half the measured text size so the label is centered on its
@@ -429,7 +429,7 @@ namespace CloudToolkitN6
 				}
 				else
 				{
-					tempX = center.X + (radius - numberWidth);
+					tempX = center.X + (radius - numberPadding);
 					tempX -= graphics.MeasureString(""+value, fontToUse).Width / 2;
 					tempY = center.Y - graphics.MeasureString(""+value, fontToUse).Height / 2;
 				}
@@ -639,7 +639,7 @@ namespace CloudToolkitN6
 		/// depends on Width only, so on a non-square control the tick circle stays round while the
 		/// face ellipses stretch.
 		/// </summary>
-		void GaugeControl_Resize(object sender, EventArgs e)
+		void CloudClock_Resize(object sender, EventArgs e)
 		{
 			shadeStartPoint = this.Width/6.25f;
 			
@@ -715,7 +715,7 @@ namespace CloudToolkitN6
 			// timer1
 			// 
 			this.timer1.Interval = 1000;
-			this.timer1.Tick += new System.EventHandler(this.timer1_Tick_1);
+			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
 			// 
 			// CloudClock
 			// 
@@ -723,7 +723,7 @@ namespace CloudToolkitN6
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Name = "CloudClock";
 			this.Load += new System.EventHandler(this.CloudClock_Load);
-			this.Resize += new System.EventHandler(this.GaugeControl_Resize);
+			this.Resize += new System.EventHandler(this.CloudClock_Resize);
 			this.ResumeLayout(false);
 
 		}
@@ -743,7 +743,7 @@ namespace CloudToolkitN6
 		/// values, so a value set through Value_Second, Value_Minute or Value_Hour lasts only until
 		/// the next tick.
 		/// </summary>
-		private void timer1_Tick_1(object sender, EventArgs e)
+		private void timer1_Tick(object sender, EventArgs e)
 		{
 			needleValue_Second = DateTime.Now.Second * 6;
 			needleValue_Minute = DateTime.Now.Minute * 6 + DateTime.Now.Second / 10f;

@@ -112,14 +112,14 @@ namespace CloudToolkitN6
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "CloudForm";
             this.BackgroundImageLayoutChanged += new System.EventHandler(this.CloudForm_BackgroundImageLayoutChanged);
-            this.ControlAdded += new System.Windows.Forms.ControlEventHandler(this.CloudForm06_ControlAdded);
-            this.SizeChanged += new System.EventHandler(this.CloudForm06_SizeChanged);
+            this.ControlAdded += new System.Windows.Forms.ControlEventHandler(this.CloudForm_ControlAdded);
+            this.SizeChanged += new System.EventHandler(this.CloudForm_SizeChanged);
             this.DoubleClick += new System.EventHandler(this.CloudForm_DoubleClick);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.CloudForm06_MouseDown);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.CloudForm_MouseDown);
             this.Resize += new System.EventHandler(this.CloudForm_Resize);
             this.BackgroundImageChanged += new System.EventHandler(this.CloudForm_BackgroundImageChanged);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CloudForm06_MouseMove);
-            this.TextChanged += new System.EventHandler(this.CloudForm06_TextChanged);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CloudForm_MouseMove);
+            this.TextChanged += new System.EventHandler(this.CloudForm_TextChanged);
             this.ResumeLayout(false);
         }
         #endregion
@@ -409,7 +409,7 @@ namespace CloudToolkitN6
         /// the top and bottom rows. Only points over the form itself arrive here, not points over
         /// child controls.
         /// </summary>
-        private void CloudForm06_MouseMove(object sender, MouseEventArgs e)
+        private void CloudForm_MouseMove(object sender, MouseEventArgs e)
         {
             if ((e.X < 5) && (e.Y < 5))
             {
@@ -518,7 +518,7 @@ namespace CloudToolkitN6
             }
         }
 
-        private void CloudForm06_MouseDown(object sender, MouseEventArgs e)
+        private void CloudForm_MouseDown(object sender, MouseEventArgs e)
         {
             // This runs after the drag or resize has finished, so the region is rebuilt for the
             // final size.
@@ -663,7 +663,7 @@ namespace CloudToolkitN6
             get { return captionButtonSpacing; }
             // Re-runs the size handler to move the caption buttons; that handler ignores its
             // arguments, so null is passed.
-            set { captionButtonSpacing = value; CloudForm06_SizeChanged(this, null); }
+            set { captionButtonSpacing = value; CloudForm_SizeChanged(this, null); }
         }
 
         public int CornerRadius
@@ -744,7 +744,7 @@ namespace CloudToolkitN6
         {
             get { return this.useCloudToolstripRenderer; }
             // Applies the choice to strips already on the form; strips added later go through
-            // CloudForm06_ControlAdded.
+            // CloudForm_ControlAdded.
             set { this.useCloudToolstripRenderer = value; changeStripControlsRenderer(); }
         }
         #endregion
@@ -852,7 +852,7 @@ namespace CloudToolkitN6
         {
 
 
-            // Strips are matched by the exact name of their type, as CloudForm06_ControlAdded
+            // Strips are matched by the exact name of their type, as CloudForm_ControlAdded
             // does, so the strips that got the renderer when added are the ones switched here.
             for (int i = 0; i < Controls.Count; i++)
             {
@@ -1362,7 +1362,7 @@ namespace CloudToolkitN6
         #endregion
         #region Events management
 
-        private void CloudForm06_SizeChanged(object sender, EventArgs e)
+        private void CloudForm_SizeChanged(object sender, EventArgs e)
         {
             changeRegion();
             checkIfTextFitsTheSize();
@@ -1378,12 +1378,12 @@ namespace CloudToolkitN6
         {
         }
 
-        private void CloudForm06_TextChanged(object sender, EventArgs e)
+        private void CloudForm_TextChanged(object sender, EventArgs e)
         {
             Invalidate();
         }
 
-        private void CloudForm06_ControlAdded(object sender, ControlEventArgs e)
+        private void CloudForm_ControlAdded(object sender, ControlEventArgs e)
         {
             if (useCloudToolstripRenderer)
             {

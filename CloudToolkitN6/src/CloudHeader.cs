@@ -478,15 +478,15 @@ namespace CloudToolkitN6
                 if (this.Parent.GetType().ToString().Contains("Group"))
                 {
                     
-                    CloudGroup IsGroup = this.Parent as CloudGroup;
+                    CloudGroup group = this.Parent as CloudGroup;
                     
-                    if (IsGroup.IsOpen)
+                    if (group.IsOpen)
                     {
-                        IsGroup.Close();
+                        group.Close();
                     }
                     else
                     {
-                        IsGroup.Open();
+                        group.Open();
                     }
 
                 }

@@ -54,7 +54,7 @@ namespace CloudToolkitN6
         private Color goldenBrush2_Color1_2 = Color.FromArgb(245, 196, 35);
         private Color goldenBrush2_Color2_2 = Color.FromArgb(245, 214, 104);
 
-        private Brush manuItemBrush;
+        private Brush menuItemBrush;
 
         /// <summary>
         /// A reused path. createPath disposes and replaces it on every call, so it always holds the
@@ -75,7 +75,7 @@ namespace CloudToolkitN6
             firstGradientColor_2 = Color.FromArgb(0, 0, 0);
             secondGradientColor_1 = Color.FromArgb(0, 0, 0);
             secondGradientColor_2 = Color.FromArgb(0, 0, 0);
-            manuItemBrush = new SolidBrush(Color.FromArgb(223, 237, 254));
+            menuItemBrush = new SolidBrush(Color.FromArgb(223, 237, 254));
         }
 
         #region Menu Item Underlay Colors

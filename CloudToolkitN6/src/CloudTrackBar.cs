@@ -56,8 +56,8 @@ namespace CloudToolkitN6
         Brush gradientBrush_minus;
         Brush gradientBrush_plus;
         Brush gradientBrush_adjuster;
-        Brush gradientBrush_adjusBar;
-        Brush gradientBrush2_adjusBar;
+        Brush gradientBrush_adjusterBar;
+        Brush gradientBrush2_adjusterBar;
 
         Pen borderPen;
         Pen lightBorderPen;
@@ -70,7 +70,7 @@ namespace CloudToolkitN6
         float textDistanceFromLeftBorder;
         float textDistanceFromUpBorder;
 
-        float fValue2;
+        float handleOffsetValue;
 
 
 
@@ -310,7 +310,7 @@ namespace CloudToolkitN6
             // The handle's pixel offset is (value - minimumValue) / valueChange. With the range 0 to
             // 1000 and a 200 px track, valueChange is 5, so value 250 puts the handle 50 px right
             // of the track's left edge.
-            IDisposable[] oldTools = { gradientBrush_minus, gradientBrush_plus, gradientBrush_adjusBar, gradientBrush2_adjusBar, gradientBrush_adjuster, borderPen, textBrush };
+            IDisposable[] oldTools = { gradientBrush_minus, gradientBrush_plus, gradientBrush_adjusterBar, gradientBrush2_adjusterBar, gradientBrush_adjuster, borderPen, textBrush };
             adjusterBarRectangle = new RectangleF(adjusterRectangle.X + (value - minimumValue) / valueChange,
                                                  this.Height / 2 - adjusterBarHeight / 2,
                                                  adjusterBarWidth,
@@ -337,13 +337,13 @@ namespace CloudToolkitN6
 
             // These handle brushes span half of the control's height each, not the handle
             // rectangle.
-            gradientBrush_adjusBar = new LinearGradientBrush(
+            gradientBrush_adjusterBar = new LinearGradientBrush(
                     new PointF(0, 0),
                     new PointF(0, this.Height / 2),
                     upperGradientColor1,
                     upperGradientColor2);
 
-            gradientBrush2_adjusBar = new LinearGradientBrush(
+            gradientBrush2_adjusterBar = new LinearGradientBrush(
                     new PointF(0, this.Height / 2),
                     new PointF(0, this.Height),
                    lowerGradientColor1,
@@ -500,7 +500,7 @@ namespace CloudToolkitN6
             try
             {
                  //for upper part of the slider
-                    e.FillRectangle(gradientBrush_adjusBar,
+                    e.FillRectangle(gradientBrush_adjusterBar,
                     adjusterBarRectangle.X, adjusterBarRectangle.Y,
                     adjusterBarRectangle.Width, adjusterBarRectangle.Height);
 
@@ -588,36 +588,36 @@ namespace CloudToolkitN6
                 if (adjusterBarRectangle.X >= adjusterRectangle.X && 
                     adjusterBarRectangle.X + adjusterBarRectangle.Width <= adjusterRectangle.X + adjusterRectangle.Width + adjusterBarWidth)
                 {
-                    // The handle is centred on the cursor, but number1 is computed from the grab
-                    // offset recorded on MouseDown. This location is also overwritten when
+                    // The handle is centred on the cursor, but draggedValue is computed from the
+                    // grab offset recorded on MouseDown. This location is also overwritten when
                     // generateGraphicsPaths rebuilds the handle from value.
                     adjusterBarRectangle.Location = new PointF(e.X - adjusterBarWidth / 2, adjusterBarRectangle.Location.Y);
 
 
-                    float number1 = minimumValue + valueChange * (e.X - adjusterRectangle.X - mousePointFromLeftBorderOfSlider );
-                    fValue2 = valueChange * (adjusterBarRectangle.X - adjusterRectangle.X);
+                    float draggedValue = minimumValue + valueChange * (e.X - adjusterRectangle.X - mousePointFromLeftBorderOfSlider );
+                    handleOffsetValue = valueChange * (adjusterBarRectangle.X - adjusterRectangle.X);
 
-                    if (number1 < minimumValue)
+                    if (draggedValue < minimumValue)
                     {
-                        number1 = minimumValue;
+                        draggedValue = minimumValue;
                     }
 
-                    if (number1 > maximumValue)
+                    if (draggedValue > maximumValue)
                     {
-                        number1 = maximumValue;
+                        draggedValue = maximumValue;
                     }
 
 
 
                     // value is written directly, bypassing the Value setter's range check, so the
                     // clamp above is what keeps it between minimumValue and maximumValue.
-                    value = (int)number1;
+                    value = (int)draggedValue;
 
                     // The first decimal digit decides rounding, and only 6 or more rounds up:
                     // 12.63 becomes 13, while 12.59 stays 12.
-                    int aroundPart = (int)((number1 - value) * 10);
+                    int firstDecimal = (int)((draggedValue - value) * 10);
 
-                    if (aroundPart > 5)
+                    if (firstDecimal > 5)
                     {
                         value++;
                     }

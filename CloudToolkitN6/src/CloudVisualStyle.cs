@@ -26,7 +26,7 @@ namespace CloudToolkitN6
         /// <summary>
         /// List of Controls
         /// </summary>
-        private List<Control> CloudToolkitControls;
+        private List<Control> cloudToolkitControls;
 
 
         private ControlRenderer selectedRenderer = ControlRenderer.Black;
@@ -34,7 +34,7 @@ namespace CloudToolkitN6
         public CloudVisualStyle(Form parentForm)
         {
             this.parentForm = parentForm;
-            this.CloudToolkitControls = new List<Control>();
+            this.cloudToolkitControls = new List<Control>();
         }
 
         public ControlRenderer SelectedRenderer
@@ -54,7 +54,7 @@ namespace CloudToolkitN6
                 {
                     // This list is only appended to, so calling SetControlSettings again adds the
                     // same controls again and styles them twice.
-                    CloudToolkitControls.Add(parentForm.Controls[i]);
+                    cloudToolkitControls.Add(parentForm.Controls[i]);
                 }
             }
 
@@ -63,14 +63,14 @@ namespace CloudToolkitN6
 
         private void setSettings()
         {
-            for (int i = 0; i < CloudToolkitControls.Count; i++)
+            for (int i = 0; i < cloudToolkitControls.Count; i++)
             {
 
-                System.Diagnostics.Debug.WriteLine(CloudToolkitControls[i].ProductName);
-                switch (CloudToolkitControls[i].GetType().Name)
+                System.Diagnostics.Debug.WriteLine(cloudToolkitControls[i].ProductName);
+                switch (cloudToolkitControls[i].GetType().Name)
                 {
                     case "CloudGroup":
-                        CloudGroup grp = CloudToolkitControls[i] as CloudGroup;
+                        CloudGroup grp = cloudToolkitControls[i] as CloudGroup;
                         // The enum name is compared as a string, so renaming a ControlRenderer
                         // member skips its colours without any error.
                         switch (this.selectedRenderer.ToString())

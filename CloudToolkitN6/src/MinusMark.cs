@@ -214,7 +214,7 @@ namespace CloudToolkitN6
    graphicsPath_minus.AddLines(pointsMinus);
   }
 
-  private void drawPlus(Graphics e)
+  private void drawMinus(Graphics e)
   {
    e.FillPath(gradientBrush_minus, graphicsPath_minus);
    e.DrawPath(borderPen, graphicsPath_minus);
@@ -222,7 +222,7 @@ namespace CloudToolkitN6
 
   protected override void OnPaint(PaintEventArgs e)
   {
-   drawPlus(e.Graphics);
+   drawMinus(e.Graphics);
   }
 
   private void MinusMark_SizeChanged(object sender, EventArgs e)

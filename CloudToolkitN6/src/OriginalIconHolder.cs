@@ -273,10 +273,10 @@ namespace CloudToolkitN6
   }
 
   /// <summary>
-  /// start and finnish are the copies the timer takes from imageList1; they, the previous frame and
+  /// start and finish are the copies the timer takes from imageList1; they, the previous frame and
   /// this frame's drawing tools are released here.
   /// </summary>
-  private void processEventImage(Bitmap start, Bitmap finnish)
+  private void processEventImage(Bitmap start, Bitmap finish)
   {
    if (animationBitmap != null)
    {
@@ -285,14 +285,14 @@ namespace CloudToolkitN6
    animationBitmap = new Bitmap(this.Width, this.Height);
    // The expression reduces to 1 / counter. Counter 1 hides the finish image completely, 2 shows
    // it at half strength, and 14 at about 93 %, so it fades in over the start image.
-   using (Bitmap bitmapTransparent = MakeTransparentImage(finnish, (float)animationSteps / counter / animationSteps))
+   using (Bitmap bitmapTransparent = MakeTransparentImage(finish, (float)animationSteps / counter / animationSteps))
    using (Graphics g = Graphics.FromImage(animationBitmap))
    {
     g.DrawImage(start, 0, 0, this.Width, this.Height);
     g.DrawImage(bitmapTransparent, 0, 0, this.Width, this.Height);
    }
    start.Dispose();
-   finnish.Dispose();
+   finish.Dispose();
    this.Invalidate();
   }
 

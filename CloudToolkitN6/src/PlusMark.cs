@@ -318,9 +318,9 @@ namespace CloudToolkitN6
             // Only a CloudTrackBar that is the direct parent is affected; anywhere else the press
             // only changes the look.
             this.mouseDown();
-            CloudTrackBar t = this.Parent as CloudTrackBar;
-            if (t != null)
-                t.increaseValue(1);
+            CloudTrackBar parentControl = this.Parent as CloudTrackBar;
+            if (parentControl != null)
+                parentControl.increaseValue(1);
         }
         /// <summary>
         /// Tritt ein wenn die Maus über dem Steuerelement schwebt.

@@ -27,8 +27,8 @@ namespace CloudToolkitN6
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "Form1";
             this.Text = "Form1";
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
-            this.Shown += new System.EventHandler(this.Form1_Shown);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.CloudNotificationWindow_Paint);
+            this.Shown += new System.EventHandler(this.CloudNotificationWindow_Shown);
             this.ResumeLayout(false);
         }
 

@@ -14,7 +14,7 @@ namespace CloudToolkitN6
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
-        private void Form1_Paint(object sender, PaintEventArgs e)
+        private void CloudNotificationWindow_Paint(object sender, PaintEventArgs e)
         {
         }
         /// <summary>
@@ -51,7 +51,7 @@ namespace CloudToolkitN6
         /// <summary>
         /// Sets location of the form and slides it up from the bottom of the working area.
         /// </summary>
-        private void Form1_Shown(object sender, EventArgs e)
+        private void CloudNotificationWindow_Shown(object sender, EventArgs e)
         {
             Left = Screen.PrimaryScreen.WorkingArea.Width - Width;
             // Left meets the working area's right edge. Top starts at the working area's bottom
