@@ -6,14 +6,14 @@ namespace blackmp3 {
     public class Mp3 {
         private player pl = new player();
         // stopped,playing,paused
-        private string state = ("Stopped");
+        private string state = "Stopped";
         /// <summary>
         /// Setting URL resets state to Stopped even if the new file fails to load; with autoPlay
         /// the state becomes Playing without checking that playback started.
         /// </summary>
         public void Load(string filePath, bool autoPlay) {
             pl.media.URL = filePath;
-            state = ("Stopped");
+            state = "Stopped";
             if (autoPlay)
             {
                 pl.media.Ctlcontrols.play();
