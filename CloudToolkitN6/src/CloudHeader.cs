@@ -64,7 +64,7 @@ namespace CloudToolkitN6
             fontColor1 = Color.FromArgb(33, 93, 198); 
             fontColor2 = Color.FromArgb(66, 142, 255);
             useFont = new Font("Eurostile", 16, FontStyle.Regular, GraphicsUnit.Pixel);
-            textBrush = new SolidBrush(Color.FromArgb(33, 93, 198));
+            textBrush = new SolidBrush(fontColor1);
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);

@@ -141,7 +141,7 @@ namespace CloudToolkitN6
         {
             try
             {
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < stars.Length; i++)
                 {
                     if (!isDisabled)
                     {
@@ -163,9 +163,9 @@ namespace CloudToolkitN6
                         stars[i].Image = imageList1.Images[5];
                     }
                 }
-                if(starCountSelected < 5)
+                if(starCountSelected < stars.Length)
                 {
-                    for (int i = starCountSelected; i < 5 - starCountSelected; i++)
+                    for (int i = starCountSelected; i < stars.Length - starCountSelected; i++)
                     {
                         if (!isDisabled)
                         {

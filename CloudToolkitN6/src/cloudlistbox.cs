@@ -36,8 +36,8 @@ namespace CloudToolkitN6
         /// </summary>
         Brush foreColorBrush;
         /// <summary>
-        /// Icon left edge. Text after an icon starts at the icon width + 3, which is exactly the
-        /// icon's right edge.
+        /// Icon left edge. Text after an icon starts at iconXLocation + the icon width, which is
+        /// exactly the icon's right edge.
         /// </summary>
         int iconXLocation = 3;
         int textDistanceFromBorderOrIcon = 5;
@@ -184,7 +184,7 @@ namespace CloudToolkitN6
                     e.Graphics.DrawImage(icons[e.Index], iconXLocation, e.Bounds.Y + ItemHeight / 2 - icons[e.Index].Height / 2, icons[e.Index].Width, icons[e.Index].Height);
                     // A 16-pixel icon puts the text at x 19. Icon and text are both centred on Y +
                     // ItemHeight/2.
-                    e.Graphics.DrawString(Items[e.Index].ToString(), Font, foreColorBrush, new PointF(icons[e.Index].Width + 3, e.Bounds.Y + ItemHeight / 2 - e.Graphics.MeasureString(Items[e.Index].ToString(), Font).Height / 2));
+                    e.Graphics.DrawString(Items[e.Index].ToString(), Font, foreColorBrush, new PointF(iconXLocation + icons[e.Index].Width, e.Bounds.Y + ItemHeight / 2 - e.Graphics.MeasureString(Items[e.Index].ToString(), Font).Height / 2));
                 }
                 else
                 {
