@@ -257,13 +257,6 @@ namespace CloudToolkitN6
         /// </summary>
         public void timerClockUpdater_Tick(object sender, EventArgs e)
         {
-            try
-            {
-            }
-            catch
-            {
-            }
-
             if(useTimer)
             {
                 time++;

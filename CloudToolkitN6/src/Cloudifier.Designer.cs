@@ -156,11 +156,9 @@ namespace CloudToolkitN6 {
                         cb.AllowDrop = control.AllowDrop;
                         cb.Anchor = control.Anchor;
                         cb.AutoSize = control.AutoSize;
-                        cb.Anchor = control.Anchor;
                         cb.AutoSizeMode = control.AutoSizeMode;
                         cb.BackgroundImage = control.BackgroundImage;
                         cb.Bounds = control.Bounds;
-                        cb.Anchor = control.Anchor;
                         cb.Capture = control.Capture;
                         cb.ContextMenu = control.ContextMenu;
                         cb.ContextMenuStrip = control.ContextMenuStrip;

@@ -26,6 +26,7 @@ namespace CloudToolkitN6
    this.dateFont = dateFont;
    this.drawDate = drawDate;
    this.dateColor = dateColor;
+   // Brushes are built once here, so the colours cannot change after construction.
    displayTextBrush = new SolidBrush(numberColor);
    dateTextBrush = new SolidBrush(dateColor);
   }
@@ -38,7 +39,6 @@ namespace CloudToolkitN6
    float centerControlX = parentControl.Width / 2;
    float centerControlY = parentControl.Height / 2;
    float textWidth = e.MeasureString(clocktime, numberFont).Width / 2;
-   // Brushes are built once here, so the colours cannot change after construction.
    float textHeight = e.MeasureString(clocktime, numberFont).Height / 2;
    float dateWidth = e.MeasureString(date, dateFont).Width / 2;
    float dateHeight = e.MeasureString(date, dateFont).Height / 2;
@@ -46,13 +46,13 @@ namespace CloudToolkitN6
    float y = centerControlY - textHeight;
    float datex = centerControlX - dateWidth;
    float datey = 0;
-   float dateAndTimeHigth = e.MeasureString(date, dateFont).Height + e.MeasureString(clocktime, numberFont).Height;
+   float dateAndTimeHeight = e.MeasureString(date, dateFont).Height + e.MeasureString(clocktime, numberFont).Height;
 
    // Example: parent height 100, time 30 high, date 16 high. The time alone sits at y 35. With the
    // date, the pair is centred as a block, so the time is at y 27 and the date at y 57.
    if (drawDate)
    {
-    y = centerControlY - dateAndTimeHigth / 2;
+    y = centerControlY - dateAndTimeHeight / 2;
     datey = y + textHeight * 2;
    }
 
