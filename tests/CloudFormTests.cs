@@ -217,9 +217,14 @@ namespace Tests
                 Assert.Equal(ToolStripRenderMode.System, strip.RenderMode);
                 Assert.Equal(ToolStripRenderMode.System, menu.RenderMode);
                 Assert.Equal(ToolStripRenderMode.System, designerNamed.RenderMode);
+                ToolStrip addedWhileOff = new ToolStrip();
+                addedWhileOff.Items.Add(new ToolStripButton("Later"));
+                form.Controls.Add(addedWhileOff);
                 form.UseCloudToolstripRenderer = true;
                 Assert.Equal("CloudToolstripRenderer", strip.Renderer.GetType().Name);
                 Assert.Equal("CloudToolstripRenderer", designerNamed.Renderer.GetType().Name);
+                Assert.Equal("CloudToolstripRenderer", addedWhileOff.Renderer.GetType().Name);
+                Assert.Equal(ToolStripRenderMode.Custom, addedWhileOff.RenderMode);
             }
         }
 

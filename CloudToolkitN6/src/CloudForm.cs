@@ -861,7 +861,6 @@ namespace CloudToolkitN6
                     ToolStrip stripToUse = Controls[i] as ToolStrip;
                     if (useCloudToolstripRenderer)
                     {
-                        stripToUse.RenderMode = ToolStripRenderMode.Custom;
                         stripToUse.Renderer = new CloudToolstripRenderer();
                     }
                     else
@@ -875,7 +874,6 @@ namespace CloudToolkitN6
                     MenuStrip stripToUse = Controls[i] as MenuStrip;
                     if (useCloudToolstripRenderer)
                     {
-                        stripToUse.RenderMode = ToolStripRenderMode.Custom;
                         stripToUse.Renderer = new CloudToolstripRenderer();
                     }
                     else
@@ -889,7 +887,6 @@ namespace CloudToolkitN6
                     StatusStrip stripToUse = Controls[i] as StatusStrip;
                     if (useCloudToolstripRenderer)
                     {
-                        stripToUse.RenderMode = ToolStripRenderMode.Custom;
                         stripToUse.Renderer = new CloudToolstripRenderer();
                     }
                     else
